@@ -1,0 +1,166 @@
+namespace GarvoLio.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsDescriptionAttribute("Collection of the Plant Categories in a newly-created PlantList.")]
+        public global::System.Collections.Specialized.StringCollection DefaultCategories {
+            get {
+                return ((global::System.Collections.Specialized.StringCollection)(this["DefaultCategories"]));
+            }
+            set {
+                this["DefaultCategories"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsDescriptionAttribute("Default category for newly-created plants.")]
+        public string DefaultCategoryName {
+            get {
+                return ((string)(this["DefaultCategoryName"]));
+            }
+            set {
+                this["DefaultCategoryName"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultExposure1 {
+            get {
+                return ((string)(this["DefaultExposure1"]));
+            }
+            set {
+                this["DefaultExposure1"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultExposure2 {
+            get {
+                return ((string)(this["DefaultExposure2"]));
+            }
+            set {
+                this["DefaultExposure2"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultMoisture1 {
+            get {
+                return ((string)(this["DefaultMoisture1"]));
+            }
+            set {
+                this["DefaultMoisture1"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultMoisture2 {
+            get {
+                return ((string)(this["DefaultMoisture2"]));
+            }
+            set {
+                this["DefaultMoisture2"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultUSDAHardinessZone1 {
+            get {
+                return ((string)(this["DefaultUSDAHardinessZone1"]));
+            }
+            set {
+                this["DefaultUSDAHardinessZone1"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultUSDAHardinessZone2 {
+            get {
+                return ((string)(this["DefaultUSDAHardinessZone2"]));
+            }
+            set {
+                this["DefaultUSDAHardinessZone2"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultBotanicalName {
+            get {
+                return ((string)(this["DefaultBotanicalName"]));
+            }
+            set {
+                this["DefaultBotanicalName"] = value;
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string PlantListFileExtension {
+            get {
+                return ((string)(this["PlantListFileExtension"]));
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string LastOpenedFilePath {
+            get {
+                return ((string)(this["LastOpenedFilePath"]));
+            }
+            set {
+                this["LastOpenedFilePath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DefaultFileName {
+            get {
+                return ((string)(this["DefaultFileName"]));
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.Specialized.StringCollection DefaultFlowerColors {
+            get {
+                return ((global::System.Collections.Specialized.StringCollection)(this["DefaultFlowerColors"]));
+            }
+            set {
+                this["DefaultFlowerColors"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.Specialized.StringCollection DefaultFoliageColors {
+            get {
+                return ((global::System.Collections.Specialized.StringCollection)(this["DefaultFoliageColors"]));
+            }
+            set {
+                this["DefaultFoliageColors"] = value;
+            }
+        }
+    }
+}

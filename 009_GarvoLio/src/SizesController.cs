@@ -1,0 +1,13 @@
+namespace GarvoLio
+{
+    /// <summary>
+    /// Holds no state or behaviour; constructing it has no effect.
+    /// </summary>
+    public class SizesController
+    {
+        public SizesController()
+        {
+            
+        }
+    }
+}
