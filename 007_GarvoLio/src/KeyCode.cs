@@ -33,7 +33,7 @@ namespace GarvoLio
 
                 // Three characters pass; four or more throw and keep the old code.
                 if (value.Length > 3)
-                    throw new ArgumentOutOfRangeException(Properties.Resources.KeyCodeTooLongMessage);
+                    throw new ArgumentOutOfRangeException("value", Properties.Resources.KeyCodeTooLongMessage);
 
                 _code = value;
 

@@ -136,8 +136,8 @@ namespace GarvoLio
         }
 
         /// <summary>
-        /// Never grows the fixed set: only the Name and Value of the matching stored entry are
-        /// overwritten. Null or unmatched categories are ignored.
+        /// Updates Name and Value of the stored entry with the same Name; a category with a new Name
+        /// is appended. Null is ignored.
         /// </summary>
         public void Add(PlantCategory cat)
         {
@@ -150,6 +150,10 @@ namespace GarvoLio
                 int index = IndexOf(cat);
                 this[index].Name = cat.Name;
                 this[index].Value = cat.Value;
+            }
+            else
+            {
+                Items.Add(cat);
             }
         }
 

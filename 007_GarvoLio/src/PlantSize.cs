@@ -103,7 +103,7 @@ namespace GarvoLio
                 if (IsSystem)
                     IsSystem = false;
                 _IsHotlistItem = value;
-                NotifyPropertyChanged("IsHotlistItem");
+                NotifyPropertyChanged("IsHotListItem");
             }
         }
         #endregion

@@ -7,6 +7,7 @@ namespace GarvoLio
   {
     New,
     Open,
-    None
+    None,
+    OpenReadOnly
   }
 }

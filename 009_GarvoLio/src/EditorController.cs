@@ -79,7 +79,7 @@ namespace GarvoLio
                 AcquirePlantList acquire = this._view.PromptToAcquirePlantList();
                 Logger.Log.DebugFormat(cc, "\t{0} was chosen.", new object[] { acquire });
                 // Any other choice returns with no list loaded.
-                if (acquire == AcquirePlantList.Save)
+                if (acquire == AcquirePlantList.New)
                 {
                     Logger.Log.Debug("\tCreating new plant list.");
                     this.New();
@@ -143,7 +143,7 @@ namespace GarvoLio
                 {
                     // Give the user the option to go to read only, make a new list, or open anyway
                     LockPromptResponse response = this._view.ShowLockPrompt(list.Lock, path);
-                    // Only OpenAnyway and DoNothing are handled. Any other response continues as
+                    // Only OpenAnyway and Cancel are handled. Any other response continues as
                     // if unlocked, and this machine's details overwrite the existing lock.
                     if (response == LockPromptResponse.OpenAnyway)
                     {
@@ -156,7 +156,7 @@ namespace GarvoLio
                                 this._view.ShowList(plants);
                                 this._view.Exit();
                                 break;
-                            case AcquirePlantList.Save:
+                            case AcquirePlantList.New:
                                 // Make a new list
                                 New();
                                 break;
@@ -170,7 +170,7 @@ namespace GarvoLio
                         // the other machine's lock.
                         return;
                     }
-                    else if (response == LockPromptResponse.DoNothing)
+                    else if (response == LockPromptResponse.Cancel)
                     {
                         // User requested to exit
                         this._view.Exit();
@@ -354,7 +354,7 @@ namespace GarvoLio
                 throw new ArgumentNullException("category");
             }
 
-            // Duplicates are not checked, so adding the same category twice keeps both.
+            // A category whose Name is already in the list only updates that entry.
             _plantRepository.PlantList.Categories.Add(category);
         }
 

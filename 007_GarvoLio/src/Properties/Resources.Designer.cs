@@ -55,5 +55,50 @@ namespace GarvoLio.Properties {
                 return ResourceManager.GetString("KeyCodeTooLongMessage", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The file '{0}' is not a valid plant list..
+        /// </summary>
+        internal static string AttemptedToOpenInvalidFileMessage {
+            get {
+                return ResourceManager.GetString("AttemptedToOpenInvalidFileMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The category name cannot be blank..
+        /// </summary>
+        internal static string CategoryCannotBeBlankMessage {
+            get {
+                return ResourceManager.GetString("CategoryCannotBeBlankMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The plant list could not be saved: {0}.
+        /// </summary>
+        internal static string ExceptionThrownWhenSavingFileMessage {
+            get {
+                return ResourceManager.GetString("ExceptionThrownWhenSavingFileMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The plant list file path has not been set..
+        /// </summary>
+        internal static string FilePathNotSetErrorMessage {
+            get {
+                return ResourceManager.GetString("FilePathNotSetErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No plant list has been opened..
+        /// </summary>
+        internal static string PlantListNotSetErrorMessage {
+            get {
+                return ResourceManager.GetString("PlantListNotSetErrorMessage", resourceCulture);
+            }
+        }
     }
 }

@@ -16,6 +16,25 @@ namespace GarvoLio.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SettingsDescriptionAttribute("Collection of the Plant Categories in a newly-created PlantList.")]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+          <ArrayOfString xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"">
+            <string>Unknown</string>
+            <string>Annual</string>
+            <string>Biennial</string>
+            <string>Conifer</string>
+            <string>Fern</string>
+            <string>Grass</string>
+            <string>Groundcover</string>
+            <string>Herb</string>
+            <string>Interior Plant</string>
+            <string>Palm</string>
+            <string>Perennial</string>
+            <string>Shrub</string>
+            <string>Succulent</string>
+            <string>Tree</string>
+            <string>Vine</string>
+          </ArrayOfString>
+        ")]
         public global::System.Collections.Specialized.StringCollection DefaultCategories {
             get {
                 return ((global::System.Collections.Specialized.StringCollection)(this["DefaultCategories"]));
@@ -28,6 +47,7 @@ namespace GarvoLio.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SettingsDescriptionAttribute("Default category for newly-created plants.")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Unknown")]
         public string DefaultCategoryName {
             get {
                 return ((string)(this["DefaultCategoryName"]));
@@ -39,6 +59,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Full Sun")]
         public string DefaultExposure1 {
             get {
                 return ((string)(this["DefaultExposure1"]));
@@ -50,6 +71,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Full Sun")]
         public string DefaultExposure2 {
             get {
                 return ((string)(this["DefaultExposure2"]));
@@ -61,6 +83,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Moist")]
         public string DefaultMoisture1 {
             get {
                 return ((string)(this["DefaultMoisture1"]));
@@ -72,6 +95,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Moist")]
         public string DefaultMoisture2 {
             get {
                 return ((string)(this["DefaultMoisture2"]));
@@ -83,6 +107,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1A")]
         public string DefaultUSDAHardinessZone1 {
             get {
                 return ((string)(this["DefaultUSDAHardinessZone1"]));
@@ -94,6 +119,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1A")]
         public string DefaultUSDAHardinessZone2 {
             get {
                 return ((string)(this["DefaultUSDAHardinessZone2"]));
@@ -105,6 +131,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<New Plant>")]
         public string DefaultBotanicalName {
             get {
                 return ((string)(this["DefaultBotanicalName"]));
@@ -116,6 +143,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("dpl")]
         public string PlantListFileExtension {
             get {
                 return ((string)(this["PlantListFileExtension"]));
@@ -124,6 +152,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string LastOpenedFilePath {
             get {
                 return ((string)(this["LastOpenedFilePath"]));
@@ -135,6 +164,7 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("My Plant List")]
         public string DefaultFileName {
             get {
                 return ((string)(this["DefaultFileName"]));
@@ -143,6 +173,11 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+          <ArrayOfString xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"">
+            <string>Unknown</string>
+          </ArrayOfString>
+        ")]
         public global::System.Collections.Specialized.StringCollection DefaultFlowerColors {
             get {
                 return ((global::System.Collections.Specialized.StringCollection)(this["DefaultFlowerColors"]));
@@ -154,6 +189,11 @@ namespace GarvoLio.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"
+          <ArrayOfString xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"">
+            <string>Green</string>
+          </ArrayOfString>
+        ")]
         public global::System.Collections.Specialized.StringCollection DefaultFoliageColors {
             get {
                 return ((global::System.Collections.Specialized.StringCollection)(this["DefaultFoliageColors"]));
