@@ -4,7 +4,7 @@ namespace GarvoLio.AmyuniMaintenance {
     using System.Windows.Markup;
     using System.Linq;
     using System.Reflection;
-    using Logging;
+    using static Logging;
     
     /// <summary>
     /// App
