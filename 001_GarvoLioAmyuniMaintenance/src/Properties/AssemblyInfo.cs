@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests call the internal detection and install classes directly.
+[assembly: InternalsVisibleTo("GarvoLio.Tests")]
