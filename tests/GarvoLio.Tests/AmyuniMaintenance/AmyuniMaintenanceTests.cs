@@ -65,8 +65,13 @@ namespace GarvoLio.Tests.AmyuniMaintenance
         {
             var log = new MemoryAppender();
             var logger = (log4net.Repository.Hierarchy.Logger)AmyuniLog.Logger.Logger;
+            var repository = logger.Repository;
+            var threshold = repository.Threshold;
+            var configured = repository.Configured;
+            // Other tests may switch the shared log4net repository off; this one reads the tool's log lines.
+            repository.Threshold = log4net.Core.Level.All;
+            repository.Configured = true;
             logger.AddAppender(log);
-            logger.Repository.Configured = true;
             var before = Directory.GetDirectories(Path.GetTempPath());
             try
             {
@@ -88,6 +93,8 @@ namespace GarvoLio.Tests.AmyuniMaintenance
             finally
             {
                 logger.RemoveAppender(log);
+                repository.Threshold = threshold;
+                repository.Configured = configured;
             }
         }
     }
