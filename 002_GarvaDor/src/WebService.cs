@@ -51,7 +51,7 @@ namespace GarvaDor
 
 		//functions used in the screenshot
 		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
-			private static extern int BitBlt(int srchDC, int srcX, int srcY, int srcW, int srcH, int desthDC, int destX, int destY, int op);
+			private static extern int BitBlt(IntPtr srchDC, int srcX, int srcY, int srcW, int srcH, IntPtr desthDC, int destX, int destY, int op);
 
 		//this constant is used in the Win32 API OpenProcess.  
 		//It specifies that the process can be queried for information.
@@ -98,7 +98,7 @@ namespace GarvaDor
 						{
 							// The copy runs between the raw device contexts obtained above. While
 							// those contexts are held, the Graphics objects must not be drawn on.
-							BitBlt(hdcdest.ToInt32(), 0, 0, ScreenArea.Width, ScreenArea.Height, hdcsrc.ToInt32(), 0, 0, 13369376);
+							BitBlt(hdcdest, 0, 0, ScreenArea.Width, ScreenArea.Height, hdcsrc, 0, 0, 13369376);
 							return bmpCatpure;
 						}
 						catch (Exception ex1)
@@ -384,7 +384,7 @@ namespace GarvaDor
 					System.Drawing.Image imgFile = System.Drawing.Image.FromFile(Error.Screenshot);
 					System.IO.MemoryStream imgStream = new System.IO.MemoryStream();
 					imgFile.Save(imgStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-					string imgData = Convert.ToBase64String(imgStream.GetBuffer());
+					string imgData = Convert.ToBase64String(imgStream.ToArray());
 					Error.Screenshot = imgData;
 				}
 
