@@ -73,7 +73,7 @@ namespace GarvoLio
 
       // Check to see if the file path is valid and if we can get a file name.
       if (File.Exists(upperFileName) &&
-          upperFileName.EndsWith(Settings.Default.PlantListFileExtension.ToUpper(currentCulture), StringComparison.CurrentCulture))
+          upperFileName.EndsWith(GarvoLio.Properties.Settings.Default.PlantListFileExtension.ToUpper(currentCulture), StringComparison.CurrentCulture))
       {
         Logger.Log.Debug("Setting CommandLine property to '" + upperFileName + "'.");
         // The stored path is upper-cased. It still resolves because Windows file names ignore

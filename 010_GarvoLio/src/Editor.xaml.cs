@@ -272,6 +272,32 @@ namespace GarvoLio
         }
 
         /// <summary>
+        /// Handles the Click event of the btnDuplicatePlant button: the copy of the selected plant
+        /// is added to the list and selected.
+        /// </summary>
+        private void btnDuplicatePlant_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.Wait;
+
+                var selected = this.lstPlants.SelectedItem as Plant;
+                if (selected == null) return;
+                Logger.Log.Debug("btnDuplicatePlant clicked: calling Controller.DuplicatePlant(), then selecting the copy.");
+                this.lstPlants.SelectedItem = Controller.DuplicatePlant(selected);
+                this.plantEditor.SetFocusToPlant();
+            }
+            catch (Exception ex)
+            {
+                HandleError(ex);
+            }
+            finally
+            {
+                Cursor = Cursors.Arrow;
+            }
+        }
+
+        /// <summary>
         /// Handles the Click event of the btnSettings button.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
@@ -651,7 +677,7 @@ namespace GarvoLio
             // without choosing, so dlg.Action is read only after a confirmed dialog.
             if (!result.HasValue || !result.Value)
             {
-                action = AcquirePlantList.Cancel;
+                action = AcquirePlantList.None;
             }
             else
             {

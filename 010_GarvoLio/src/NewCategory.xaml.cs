@@ -1,5 +1,4 @@
 using System;
-using PlantList.Data;
 using GarvoLio.Logging;
 using System.Windows.Controls;
 using System.Windows;

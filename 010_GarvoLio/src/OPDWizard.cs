@@ -12,8 +12,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
 using DSErrorHandler;
-using GarvoLio.Data;
-using GarvoLio.Helpers;
 using GarvoLio.Logging;
 using GarvoLio.OPD;
 
@@ -405,6 +403,10 @@ namespace GarvoLio
                                 @"Plant List Editor added {0} plants to your plant list from the online plant database.",
                                 added), @"Import Complete", MessageBoxButton.OK, MessageBoxImage.Information);
 
+                        Close();
+                    }
+                    else
+                    {
                         Close();
                     }
                 }

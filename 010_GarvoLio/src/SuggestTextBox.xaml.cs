@@ -55,7 +55,6 @@ namespace GarvoLio
             {
                 Logger.Log.Debug("Adding event handlers to PART_EditableTextBox Textbox");
                 textBox.TextChanged += textBox_TextChanged;
-                textBox.TextChanged += textBox_TextChanged;
                 textBox.LostFocus += textBox_LostFocus;
                 textBox.GotFocus += textBox_GotFocus;
             }

@@ -46,5 +46,23 @@ namespace GarvoLio.Properties {
                 resourceCulture = value;
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Another instance of the Plant List Editor is already running..
+        /// </summary>
+        internal static string MultipleApplicationInstancesNotAllowedMessage {
+            get {
+                return ResourceManager.GetString("MultipleApplicationInstancesNotAllowedMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Plant List Editor.
+        /// </summary>
+        internal static string MultipleApplicationInstancesNotAllowedTitle {
+            get {
+                return ResourceManager.GetString("MultipleApplicationInstancesNotAllowedTitle", resourceCulture);
+            }
+        }
     }
 }

@@ -290,5 +290,14 @@ namespace GarvoLio.Properties {
                 this["LastOpenedFilePath"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ActionUUID {
+            get {
+                return ((string)(this["ActionUUID"]));
+            }
+        }
     }
 }
