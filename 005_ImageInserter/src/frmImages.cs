@@ -147,9 +147,8 @@ namespace ImageInserter
 
                 if(strFile.Length > 0)
                 {
-                    // Takes everything before the last backslash, giving "C:\pics" from
-                    // "C:\pics\oak.jpg".
-                    this.LastImageDirectory = strFile.Substring(0, strFile.LastIndexOf('\\'));
+                    // The folder of the file, giving "C:\pics" from "C:\pics\oak.jpg".
+                    this.LastImageDirectory = Path.GetDirectoryName(strFile);
                     return strFile;
                 }
                 else
@@ -375,6 +374,8 @@ namespace ImageInserter
             catch(Exception x)
             {
                 _opInProgress = false;
+                pnlSearching.Visible = false;
+                DisableControls(false);
                 DSErrorHandler.ErrorHandler.HandleError(x);
             }
         }
@@ -576,6 +577,8 @@ This can occur when searches are too general.
 Please try a more specific search.";
                 this.Invoke((MethodInvoker)delegate
                 {
+                    pnlSearching.Visible = false;
+                    DisableControls(false);
                     MessageBox.Show(this, sMsg, "Search Cancelled", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 });
 
@@ -616,6 +619,8 @@ Please try a more specific search.";
 
                 this.Invoke((MethodInvoker)delegate
                 {
+                    pnlSearching.Visible = false;
+                    DisableControls(false);
                     MessageBox.Show(this, sMsg, "Search Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 });
 
@@ -625,6 +630,7 @@ Please try a more specific search.";
             catch(Exception x)
             {
                 _opInProgress = false;
+                this.Invoke((MethodInvoker)delegate { pnlSearching.Visible = false; DisableControls(false); });
                 DSErrorHandler.ErrorHandler.HandleError(x);
                 //reset client connection
                 _searchClient.Abort();
@@ -708,7 +714,7 @@ Please try a more specific search.";
             }
             catch(Exception x)
             {
-                pnlSearching.Visible = false;
+                this.Invoke((MethodInvoker)delegate { pnlSearching.Visible = false; DisableControls(false); });
                 _opInProgress = false;
                 DSErrorHandler.ErrorHandler.HandleError(x);
             }
@@ -923,6 +929,7 @@ Please try a more specific search.";
             {
                 pnlSearching.Visible = false;
                 _opInProgress = false;
+                DisableControls(false);
                 DSErrorHandler.ErrorHandler.HandleError(x);
             }
         }
@@ -984,6 +991,8 @@ Please try a more specific search.";
             catch(Exception x)
             {
                 _opInProgress = false;
+                pnlSearching.Visible = false;
+                DisableControls(false);
                 DSErrorHandler.ErrorHandler.HandleError(x);
             }
         }
@@ -1087,7 +1096,7 @@ Please try a more specific search.";
 
                     this.Hide();
                 }
-                if(_CurrentImageID != 0)
+                else if(_CurrentImageID != 0)
                 {
                     if(_CurrentDataSource == 1 && _selectedPLEPlant != null)
                         _selectedPLEPlant.UseCustomPicture = false;
@@ -1214,6 +1223,8 @@ Please try a more specific search.";
             }
             catch(Exception x)
             {
+                _opInProgress = false;
+                DisableControls(false);
                 DSErrorHandler.ErrorHandler.HandleError(x);
             }
         }
@@ -1352,7 +1363,7 @@ Please try a more specific search.";
         /// </summary>
         private string GetFileTitle(string filename)
         {
-            int i = filename.LastIndexOf('\\');
+            int i = filename.LastIndexOfAny(new[] { '\\', '/' });
             string sName = filename.Substring(i + 1, filename.Length - (i + 1));
             int j = sName.LastIndexOf('.');
             if(j > 0)
@@ -1408,6 +1419,7 @@ Please try a more specific search.";
 
         public void SavePLEData()
         {
+            SavePLEChanges();
         }
 
         /// <summary>

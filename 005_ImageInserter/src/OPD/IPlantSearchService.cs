@@ -75,13 +75,13 @@ namespace ImageInserter.OPD {
         
         PlantDetail EndGetDetails(System.IAsyncResult result);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IPlantSearchService/GetDetailsByDalviriaId", ReplyAction="http://tempuri.org/IPlantSearchService/GetDetailsByDalviriaIdResponse")]
-        PlantDetail GetDetailsByDalviriaId(string DalviriaId);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IPlantSearchService/GetDetailsByHorticopiaId", ReplyAction="http://tempuri.org/IPlantSearchService/GetDetailsByHorticopiaIdResponse")]
+        PlantDetail GetDetailsByHorticopiaId(string HorticopiaId);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IPlantSearchService/GetDetailsByDalviriaId", ReplyAction="http://tempuri.org/IPlantSearchService/GetDetailsByDalviriaIdResponse")]
-        System.IAsyncResult BeginGetDetailsByDalviriaId(string DalviriaId, System.AsyncCallback callback, object asyncState);
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IPlantSearchService/GetDetailsByHorticopiaId", ReplyAction="http://tempuri.org/IPlantSearchService/GetDetailsByHorticopiaIdResponse")]
+        System.IAsyncResult BeginGetDetailsByHorticopiaId(string HorticopiaId, System.AsyncCallback callback, object asyncState);
         
-        PlantDetail EndGetDetailsByDalviriaId(System.IAsyncResult result);
+        PlantDetail EndGetDetailsByHorticopiaId(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IPlantSearchService/GetPlantThumbnail", ReplyAction="http://tempuri.org/IPlantSearchService/GetPlantThumbnailResponse")]
         byte[] GetPlantThumbnail(string DalviriaId);
