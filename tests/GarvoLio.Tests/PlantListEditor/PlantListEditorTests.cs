@@ -41,9 +41,22 @@ namespace GarvoLio.Tests.PlantListEditor
             return (string[])domain.GetData("result");
         }
 
+        public void Dispose()
+        {
+            host.Close();
+            AppDomain.Unload(domain);
+        }
+    }
+
+    /// <summary>
+    /// What the calls in the editor's domain use. It is internal, and the test classes name no type of the exe in
+    /// their signatures, so that the test runner's discovery does not load PlantListEditor.exe into the test domain.
+    /// </summary>
+    internal static class Editor
+    {
         public static void Return(params string[] result) { AppDomain.CurrentDomain.SetData("result", result); }
 
-        public static PlantSearchServiceClient Client(string address = Address)
+        public static PlantSearchServiceClient Client(string address = EditorDomain.Address)
         {
             return new PlantSearchServiceClient(new BasicHttpBinding(), new EndpointAddress(address));
         }
@@ -63,12 +76,6 @@ namespace GarvoLio.Tests.PlantListEditor
         {
             return rows.Select(r => string.Join("|", r.HorticopiaId, r.PlantTypes, r.BloomColors, r.FoliageColors,
                 r.SunsetZonesVerbose, r.Exposure, r.Moisture, r.USDAZones, r.BotanicalName)).ToArray();
-        }
-
-        public void Dispose()
-        {
-            host.Close();
-            AppDomain.Unload(domain);
         }
     }
 
@@ -106,7 +113,7 @@ namespace GarvoLio.Tests.PlantListEditor
         public void BulkMatch_MatchPlant_finds_the_plant_from_its_name_parts()
         {
             // BulkMatch sends "Acer palmatum 'Bloodgood'" without punctuation, with genus, epithet and cultivar.
-            var found = editor.Run(() => EditorDomain.Return(EditorDomain.Client()
+            var found = editor.Run(() => Editor.Return(Editor.Client()
                 .MatchPlant("Acer palmatum Bloodgood", "Acer", "palmatum", "Bloodgood")
                 .Select(r => r.HorticopiaID + "|" + r.BotanicalName).ToArray()));
 
@@ -119,8 +126,8 @@ namespace GarvoLio.Tests.PlantListEditor
             var children = editor.Run(() =>
             {
                 var match = new PlantMatch(Guid.NewGuid().ToString(), "Acer", "Maple");
-                match.SetChildren(EditorDomain.Client().MatchPlant("Acer", "Acer", "", ""));
-                EditorDomain.Return(match.PotentialMatches
+                match.SetChildren(Editor.Client().MatchPlant("Acer", "Acer", "", ""));
+                Editor.Return(match.PotentialMatches
                     .Select(m => m.HorticopiaId + "|" + m.Botanical + "|" + (m.Parent == match) + "|" + match.HorticopiaId).ToArray());
             });
 
@@ -132,13 +139,13 @@ namespace GarvoLio.Tests.PlantListEditor
         {
             var names = editor.Run(() =>
             {
-                var client = EditorDomain.Client();
-                var e = EditorDomain.Completed<MatchPlantSearchCompletedEventArgs>(h =>
+                var client = Editor.Client();
+                var e = Editor.Completed<MatchPlantSearchCompletedEventArgs>(h =>
                 {
                     client.MatchPlantSearchCompleted += h;
                     client.MatchPlantSearchAsync("maple");
                 });
-                EditorDomain.Return(e.Result.Select(r => r.CommonName).ToArray());
+                Editor.Return(e.Result.Select(r => r.CommonName).ToArray());
             });
 
             Assert.Equal(new[] { "Bloodgood Japanese maple", "Red maple" }, names.OrderBy(n => n));
@@ -151,13 +158,13 @@ namespace GarvoLio.Tests.PlantListEditor
             {
                 // OPDWizard sends the chosen USDA zone's Id twice and the ticked plant type ids (12 = Tree).
                 double zone7A = new UsdaHardinessZoneCollection().First(z => z.Name == "7A").Id;
-                var client = EditorDomain.Client();
-                var e = EditorDomain.Completed<DownloadPlantsCompletedEventArgs>(h =>
+                var client = Editor.Client();
+                var e = Editor.Completed<DownloadPlantsCompletedEventArgs>(h =>
                 {
                     client.DownloadPlantsCompleted += h;
                     client.DownloadPlantsAsync(string.Format("{0},{0}", zone7A), "", "12");
                 });
-                EditorDomain.Return(EditorDomain.Rows(e.Result));
+                Editor.Return(Editor.Rows(e.Result));
             });
 
             Assert.Equal(new[] { "Acer palmatum 'Bloodgood'", "Acer rubrum" }, rows.Select(r => r.Split('|').Last()));
@@ -167,7 +174,7 @@ namespace GarvoLio.Tests.PlantListEditor
         [Fact]
         public void BulkMatch_DownloadPlantsByHortIds_returns_the_culture_data_of_the_ids_sent()
         {
-            var rows = editor.Run(() => EditorDomain.Return(EditorDomain.Rows(EditorDomain.Client().DownloadPlantsByHortIds("'HC513','HC602'"))));
+            var rows = editor.Run(() => Editor.Return(Editor.Rows(Editor.Client().DownloadPlantsByHortIds("'HC513','HC602'"))));
 
             Assert.Equal(new[] { "HC513", "HC602" }, rows.Select(r => r.Split('|')[0]).OrderBy(id => id));
             Assert.All(rows, AssertParses);
@@ -179,13 +186,13 @@ namespace GarvoLio.Tests.PlantListEditor
             // The windows compare the error type exactly to show "could not connect".
             var error = editor.Run(() =>
             {
-                var client = EditorDomain.Client("http://127.0.0.1:1/PlantSearchService.svc");
-                var e = EditorDomain.Completed<MatchPlantCompletedEventArgs>(h =>
+                var client = Editor.Client("http://127.0.0.1:1/PlantSearchService.svc");
+                var e = Editor.Completed<MatchPlantCompletedEventArgs>(h =>
                 {
                     client.MatchPlantCompleted += h;
                     client.MatchPlantAsync("Acer rubrum", "Acer", "", "rubrum");
                 });
-                EditorDomain.Return(e.Error.GetType().FullName);
+                Editor.Return(e.Error.GetType().FullName);
             });
 
             Assert.Equal(new[] { typeof(EndpointNotFoundException).FullName }, error);
