@@ -15,7 +15,7 @@ namespace GarvoLio.Tests.AmyuniMaintenance
     /// </summary>
     public class AmyuniMaintenanceTests : IDisposable
     {
-        private static readonly string Software = Utility.Is64Bit ? @"SOFTWARE\WOW6432Node\" : @"SOFTWARE\";
+        private static readonly string Software = GarvoLio.AmyuniMaintenance.Utility.Is64Bit ? @"SOFTWARE\WOW6432Node\" : @"SOFTWARE\";
         private static readonly string UninstallKey = Software + @"Microsoft\Windows\CurrentVersion\Uninstall";
         private const string ProductGuid = "{141988D0-7336-43A4-8817-9BD27D3E6301}";
         private static readonly string AppKey = Software + @"Obdeno\GarvoLio\4.5\User";
@@ -68,9 +68,11 @@ namespace GarvoLio.Tests.AmyuniMaintenance
             var repository = logger.Repository;
             var threshold = repository.Threshold;
             var configured = repository.Configured;
-            // Other tests may switch the shared log4net repository off; this one reads the tool's log lines.
+            var level = logger.Level;
+            // Other tests and the test config may switch the shared log4net repository or root off; this one reads the tool's log lines.
             repository.Threshold = log4net.Core.Level.All;
             repository.Configured = true;
+            logger.Level = log4net.Core.Level.All;
             logger.AddAppender(log);
             var before = Directory.GetDirectories(Path.GetTempPath());
             try
@@ -95,6 +97,7 @@ namespace GarvoLio.Tests.AmyuniMaintenance
                 logger.RemoveAppender(log);
                 repository.Threshold = threshold;
                 repository.Configured = configured;
+                logger.Level = level;
             }
         }
     }
