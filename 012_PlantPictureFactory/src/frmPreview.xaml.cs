@@ -100,6 +100,10 @@ namespace PlantPictureFactory
                     doc.Pages.Add(content);
                 }
                 w.Write(doc);
+                // Hand the pages back to the preview, so it can show them again and print them once more.
+                foreach (PageContent pc in doc.Pages)
+                    pc.Child.Children.Clear();
+                this.bdrContent.Child = _data[index];
                 RestoreDefaultPrinter(hPrinter);
                 DriverEnd(hPrinter);
             }
