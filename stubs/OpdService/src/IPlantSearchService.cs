@@ -15,5 +15,6 @@ namespace OpdService
         [OperationContract] LabelingSearchResponse[] DownloadPlants(string USDAZones, string SunsetZones, string PlantTypes);
         [OperationContract] LabelingSearchResponse[] DownloadPlantsByHortIds(string Ids);
         [OperationContract] LabelingSearchResponse[] SearchLabeling(LabelingSearchRequest request);
+        [OperationContract] byte[] GetFirstPlantImage(string HorticopiaId);
     }
 }

@@ -92,6 +92,12 @@ namespace OpdService
             return data.ImageBytes(id);
         }
 
+        public byte[] GetFirstPlantImage(string HorticopiaId)
+        {
+            PlantDetail d = GetDetailsByHorticopiaId(HorticopiaId);
+            return d == null || d.Images.Length == 0 ? null : data.ImageBytes(d.Images[0]);
+        }
+
         public MatchPlantResult[] MatchPlant(string BotanicalName, string Genus, string Species, string Cultivar)
         {
             string wanted = Normalise(BotanicalName);
