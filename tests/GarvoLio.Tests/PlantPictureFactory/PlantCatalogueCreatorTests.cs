@@ -39,7 +39,7 @@ namespace GarvoLio.Tests.PlantPictureFactory
                     host = OpdService.Program.Open(clients.Endpoints[0].Address.ToString(), DataFolder);
                     return;
                 }
-                catch (Exception) when (attempt < 150)
+                catch (Exception ex) when (attempt < 150 && (ex is System.Net.Sockets.SocketException || ex is AddressAlreadyInUseException))
                 {
                     Thread.Sleep(2000);
                 }
