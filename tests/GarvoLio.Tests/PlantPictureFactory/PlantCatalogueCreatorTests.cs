@@ -31,12 +31,13 @@ namespace GarvoLio.Tests.PlantPictureFactory
         public OpdStandIn()
         {
             ClientSection clients = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+            string address = clients.Endpoints.Cast<ChannelEndpointElement>().First(e => e.Contract == "OPD.IPlantSearchService").Address.ToString();
             // The port may be held for a while by another test run on this machine.
             for (int attempt = 0; ; attempt++)
             {
                 try
                 {
-                    host = OpdService.Program.Open(clients.Endpoints[0].Address.ToString(), DataFolder);
+                    host = OpdService.Program.Open(address, DataFolder);
                     return;
                 }
                 catch (Exception ex) when (attempt < 150 && (ex is System.Net.Sockets.SocketException || ex is AddressAlreadyInUseException))
