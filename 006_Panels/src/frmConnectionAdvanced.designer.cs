@@ -82,7 +82,6 @@ namespace Panels
 
             if (string.IsNullOrEmpty(txtServerName.Text))
             {
-                cancelClose = true;
 
                 MessageBox.Show(this, "Please enter a Server Name.", "No Server", MessageBoxButtons.OK);
 
@@ -90,10 +89,13 @@ namespace Panels
             }
             else if (string.IsNullOrEmpty(txtDatabaseName.Text))
             {
-                cancelClose = true;
                 MessageBox.Show(this, "Please enter a Database Name.", "No Database", MessageBoxButtons.OK);
 
                 txtDatabaseName.Focus();
+            }
+            else
+            {
+                this.DialogResult = DialogResult.OK;
             }
 
         }
@@ -261,7 +263,6 @@ namespace Panels
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnOK.Location = new System.Drawing.Point(185, 277);
             this.btnOK.Name = "btnOK";
