@@ -67,6 +67,9 @@ namespace DesignHost
         internal string InsertImage()
         {
             string result = new ImageInserter.ImageInsertionPlugin().SearchImages(IntPtr.Zero, txtHorticopiaId.Text, txtPlantGuid.Text, txtSearch.Text);
+            // Mono leaves the other windows disabled when a modal dialog ends by Hide (as Insert does); the host takes its window back.
+            Enabled = false;
+            Enabled = true;
             if (result.Length == 0)
             {
                 txtResult.Text = "(nothing inserted)";
