@@ -1358,7 +1358,7 @@ Please try a more specific search.";
 
         /// <summary>
         /// Returns the file name without its folder or last extension, so "C:\pics\oak.tree.jpg"
-        /// gives "oak.tree". With no backslash the whole string is used. A name whose only dot is
+        /// gives "oak.tree". With no backslash or slash the whole string is used. A name whose only dot is
         /// its first character, like ".jpg", is kept whole.
         /// </summary>
         private string GetFileTitle(string filename)

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Starts the CAD host stand-in (DesignHost) with the service stand-ins it needs; under Xvfb when there is no display.
+# The services stop when DesignHost is closed.
+set -euo pipefail
+cd "$(dirname "$0")/../.."
+export MONO_IOMAP=all LANG=en_US.UTF-8
+dotnet build GarvoLio.sln -nologo -v q
+bin=bin/Debug/net48
+mono stubs/OpdService/$bin/OpdService.exe &
+services="$!"
+trap 'kill $services' EXIT
+sleep 2
+if [ -n "${DISPLAY:-}" ]; then
+  mono stubs/DesignHost/$bin/DesignHost.exe
+else
+  xvfb-run -a mono stubs/DesignHost/$bin/DesignHost.exe
+fi
