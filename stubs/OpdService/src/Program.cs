@@ -13,7 +13,8 @@ namespace OpdService
         public static ServiceHost Open(string baseAddress, string dataFolder)
         {
             ServiceHost host = new ServiceHost(new PlantSearchService(dataFolder), new Uri(baseAddress));
-            host.AddServiceEndpoint(typeof(IPlantSearchService), new BasicHttpBinding(BasicHttpSecurityMode.None), "");
+            // Exact host name matching keeps the listener on the loopback address of baseAddress.
+            host.AddServiceEndpoint(typeof(IPlantSearchService), new BasicHttpBinding(BasicHttpSecurityMode.None) { HostNameComparisonMode = HostNameComparisonMode.Exact }, "");
             host.Open();
             return host;
         }
