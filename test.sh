@@ -1,9 +1,30 @@
 #!/usr/bin/env bash
-# Builds the whole solution and runs every test under Mono and Xvfb.
-set -euo pipefail
+# Builds the whole solution and runs every test under Mono and Xvfb, one process per test area (tests/GarvoLio.Tests/<Area>),
+# as each program runs in a process of its own (log4net, WCF configuration and settings are per process).
+# Arguments are passed to xunit.console and run the whole test assembly in one process instead.
+set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all LANG=en_US.UTF-8
-dotnet build GarvoLio.sln -c Debug -nologo -v q
+dotnet build GarvoLio.sln -c Debug -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/GarvoLio.Tests/bin/Debug/net48/GarvoLio.Tests.dll -parallel none "$@"
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+dll=tests/GarvoLio.Tests/bin/Debug/net48/GarvoLio.Tests.dll
+if [ $# -gt 0 ]; then
+  exec xvfb-run -a mono "$runner" "$dll" -parallel none "$@"
+fi
+results=$(mktemp -d)
+failed=0
+for area in $(grep -rhoE '^namespace GarvoLio\.Tests\.[A-Za-z]+' tests/GarvoLio.Tests --include=*.cs | awk '{print $2}' | sort -u); do
+  echo "== $area"
+  xvfb-run -a mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml" || failed=1
+done
+python3 - "$results" <<'PY'
+import glob, sys, xml.etree.ElementTree as ET
+total = fail = skip = 0
+for f in glob.glob(sys.argv[1] + '/*.xml'):
+    for a in ET.parse(f).getroot().iter('assembly'):
+        total += int(a.get('total')); fail += int(a.get('failed')) + int(a.get('errors', 0)); skip += int(a.get('skipped'))
+print(f'{total - fail - skip} passed, {fail} failed, {skip} skipped')
+PY
+rm -rf "$results"
+exit $failed
