@@ -32,10 +32,10 @@ namespace SSLabel
         public delegate void AutoCountClickDelegate();
         public event AutoCountClickDelegate AutoCountClick;
 
-        public delegate void TextModeChangedDelegate(int Mode);
+        public delegate void TextModeChangedDelegate(bool Mode);
         public event TextModeChangedDelegate TextModeChanged;
 
-        public delegate void KeyModeChangedDelegate(int KeyMode);
+        public delegate void KeyModeChangedDelegate(bool KeyMode);
         public event KeyModeChangedDelegate KeyModeChanged;
 
         public delegate void KeyCodeChangedDelegate(string KeyCode);
@@ -101,7 +101,7 @@ namespace SSLabel
         }
 
         #region Event Handlers
-        void frmSearch_ItemSelected(object sender, PlantList.Interfaces.General.PlantSearchResult e)
+        void frmSearch_ItemSelected(object sender, PlantSearchResult e)
         {
             try
             {
@@ -554,50 +554,5 @@ namespace SSLabel
 
             return string.Empty;
         }
-    }
-
-    /// <summary>
-    /// The host sinks these events through IDispatch by DispId. The numbers and names must stay in
-    /// step with the events of the same name on SSPanel.
-    /// </summary>
-    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    public interface SSPanelEvents
-    {
-        [DispId(2)]
-        void PanelClose();
-
-        [DispId(3)]
-        void ToolSelected(int ToolIndex);
-
-        //queries for the rounding state of the software
-        [DispId(4)]
-        int RoundingOn();
-
-        [DispId(5)]
-        void AttributesClick();
-
-        [DispId(6)]
-        void AutoCountClick();
-
-        [DispId(7)]
-        void TextModeChanged(int Mode);
-
-        [DispId(8)]
-        void KeyModeChanged(int KeyMode);
-
-        [DispId(9)]
-        void KeyCodeChanged(string KeyCode);
-
-        [DispId(10)]
-        void QuantitySet(double Qty);
-
-        [DispId(11)]
-        void MTypeSet(int Type);
-
-        [DispId(12)]
-        void PanelLoad();
-
-        [DispId(13)]
-        void PanelShutdown();
     }
 }

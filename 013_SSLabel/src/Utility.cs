@@ -152,7 +152,7 @@ namespace SSLabel
 				// exist is created empty but not opened, so pl stays null.
 				if(pl == null)
 				{
-                    OpenOrSave form = new OpenOrSave(ListType.My);
+                    OpenOrSave form = new OpenOrSave(ListType.Plant);
 					System.Windows.Forms.DialogResult result = form.ShowDialog();
 					if(result == System.Windows.Forms.DialogResult.OK)
 					{

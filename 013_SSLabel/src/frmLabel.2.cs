@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using PlantList.Interfaces;
 using SSLabel.LilyData;
 using System.ServiceModel;
 using SSLabel.OPD;
@@ -51,7 +50,7 @@ namespace SSLabel
                 }));
                 // After a timeout the channel can be faulted, so it is aborted rather than closed.
                 // Each error branch does the same.
-                PlantSearch.Abort();
+                PlantSearch?.Abort();
             }
             catch (System.ServiceModel.Security.MessageSecurityException ex)
             {
@@ -64,7 +63,7 @@ namespace SSLabel
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }));
 
-                PlantSearch.Abort();
+                PlantSearch?.Abort();
             }
             catch (System.ServiceModel.CommunicationException ex)
             {
@@ -96,12 +95,12 @@ namespace SSLabel
                     MessageBox.Show(this, sMsg, "Search Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }));
-                PlantSearch.Abort();
+                PlantSearch?.Abort();
             }
             catch (System.Exception ex)
             {
                 ErrorHandler.HandleError(ex);
-                PlantSearch.Abort();
+                PlantSearch?.Abort();
             }
             finally
             {
@@ -916,7 +915,7 @@ namespace SSLabel
 
                 if (SetDSFocus)
                 {
-                    SetForegroundWindow(ParentHWND);
+                    TrySetForegroundWindow(ParentHWND);
                 }
             }
             catch (System.Exception ex)
@@ -929,7 +928,7 @@ namespace SSLabel
             try
             {
                 this.WindowState = FormWindowState.Minimized;
-                SetForegroundWindow(DSWindow);
+                TrySetForegroundWindow(DSWindow);
             }
             catch (System.Exception ex)
             {
@@ -994,19 +993,15 @@ namespace SSLabel
             }
         }
         /// <summary>
-        /// True only when the source is the online database and the combo is on either the
-        /// online-database or the ManageWebsiteQM index.
+        /// True when the local plant list or hot list is showing.
         /// </summary>
         private bool IsRealTimeSearch()
         {
             try
             {
-                if (Utility.MyPlantsLoc == Constants.PlantSearchType.OnlineDatabase)
-                    if (this.cboSearchType.SelectedIndex == (int)(Constants.PlantSearchTypeIndex.OnlineDatabase)
-                        || this.cboSearchType.SelectedIndex == (int)(Constants.PlantSearchTypeIndex.ManageWebsiteQM))
-                    {
-                        return true;
-                    }
+                int t = GetSearchType();
+                if (t == (int)Constants.PlantSearchTypeIndex.PlantList || t == (int)Constants.PlantSearchTypeIndex.HotList)
+                    return true;
 
                 return false;
             }

@@ -7,10 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using DSErrorHandler;
-using PlantList;
-using SSSettings;
 using GarvoLio;
-using PlantList.Data;
 using System.Linq;
 using System.Globalization;
 using System.Threading;
@@ -40,7 +37,7 @@ namespace SSLabel
                 // @HorticopiaType. The unused one stays 0.
                 if (cboCategoryType.SelectedIndex == 0 && cboPlantType.SelectedValue != null)		// plant
                     int.TryParse(cboPlantType.SelectedValue.ToString(), out plantType);		// not cboPlantType.SelectedIndex because value may not be correct since not all items in list exist in the database
-                else
+                else if (cboPlantType.SelectedValue != null)
                     int.TryParse(cboPlantType.SelectedValue.ToString(), out horticopiaType);
 
                 // TryParse leaves 0 when the value is not a number, so an unparsable selection
@@ -161,7 +158,7 @@ namespace SSLabel
                 SqlDataReader dr = selectCommand.ExecuteReader();
                 List<PlantSearchResult> searchResults = ConvertLegacyResponse(dr);
 
-                if (searchResults.Count > 0)
+                if (searchResults != null && searchResults.Count > 0)
                 {
                     ResultsGrid.CaptionText = searchResults.Count.ToString() + " Plants Found in your Q/M Plant List";
 
@@ -225,7 +222,7 @@ namespace SSLabel
                 tTip.SetToolTip(ResultsGrid, "");
 
                 // With no plant list loaded the grid is cleared and the search stops here.
-                GarvoLio.PlantList r = Utility.plantData.PlantList;
+                GarvoLio.PlantList r = Utility.plantData == null ? null : Utility.plantData.PlantList;
                 if (r == null)
                 {
                     ResultsGrid.DataSource = null;

@@ -185,6 +185,21 @@ namespace SSLabel
         [DllImport("user32.dll", EntryPoint = "FindWindow")]
         public static extern nint FindWindow(string classname, string title);
 
+        // Mono has no user32 entry point for this call; focus is then left where it is.
+        private static void TrySetForegroundWindow(nint hwnd)
+        {
+            try
+            {
+                SetForegroundWindow(hwnd);
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+            catch (DllNotFoundException)
+            {
+            }
+        }
+
         #endregion
 
         public frmLabel()
@@ -259,7 +274,7 @@ namespace SSLabel
 
                     // DSWindow starts at 0 and is not assigned in this file; focus goes to
                     // whatever window handle it holds when the handler runs.
-                    SetForegroundWindow(DSWindow);
+                    TrySetForegroundWindow(DSWindow);
                     AutoCountClick(this, e);
                 }
             }
@@ -374,7 +389,7 @@ namespace SSLabel
                 // A ParentHWND of 0 means no host window is known, so focus is left where it is.
                 if (ParentHWND != 0)
                 {
-                    SetForegroundWindow(ParentHWND);
+                    TrySetForegroundWindow(ParentHWND);
                 }
             }
             catch (Exception exp)

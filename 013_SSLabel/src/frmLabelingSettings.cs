@@ -930,6 +930,7 @@ namespace SSLabel
                 if (frm.DatabaseConnection != null)
                 {
                     _clsUtil.LegacyConnection = frm.DatabaseConnection;
+                    this.UpdateInformation.MyPlantListLoc = true;
                     if (_clsUtil.LegacyServerName.Length > 0)
                     {
                         this.lblLegacy.Text = string.Format("{0} on {1}", _clsUtil.LegacyDatabaseName, _clsUtil.LegacyServerName);

@@ -12,49 +12,47 @@ namespace SSLabel.LilyData {
         [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetSuppliers", ReplyAction="GarvoLio.Services/LilyData/GetSuppliersResponse")]
         Supplier[] GetSuppliers();
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetMaterialCategories", ReplyAction="GarvoLio.Services/LilyData/GetMaterialCategoriesResponse")]
-        MaterialCategory[] GetMaterialCategories();
-        
         [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetPlantCategories", ReplyAction="GarvoLio.Services/LilyData/GetPlantCategoriesResponse")]
         PlantCategory[] GetPlantCategories();
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public class LilyDataClient : System.ServiceModel.ClientBase<SSLabel.LilyData.LilyData>, SSLabel.LilyData.LilyData {
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetKitCategories", ReplyAction="GarvoLio.Services/LilyData/GetKitCategoriesResponse")]
-        KitCategory[] GetKitCategories();
+        public LilyDataClient() {
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetUnitTypes", ReplyAction="GarvoLio.Services/LilyData/GetUnitTypesResponse")]
-        UnitType[] GetUnitTypes();
+        public LilyDataClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetMaterials", ReplyAction="GarvoLio.Services/LilyData/GetMaterialsResponse")]
-        MaterialSupplier[] GetMaterials(string userId, string password, string searchString, int categoryId, int supplierId);
+        public LilyDataClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetMaterials54", ReplyAction="GarvoLio.Services/LilyData/GetMaterials54Response")]
-        MaterialSupplier[] GetMaterials54(string userId, string password, string searchString, int categoryId, int supplierId, bool favoritesOnly);
+        public LilyDataClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetKits", ReplyAction="GarvoLio.Services/LilyData/GetKitsResponse")]
-        Kit[] GetKits(string userId, string password, string searchString, int categoryId);
+        public LilyDataClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetKits54", ReplyAction="GarvoLio.Services/LilyData/GetKits54Response")]
-        Kit[] GetKits54(string userId, string password, string searchString, int categoryId, int divisionId);
+        public SSLabel.LilyData.LilySearchResponse[] SearchPlantsForLabeling(string searchFor, double UsdaZone, string SunsetZones, int Type, int Supplier, int Exposure, int Moisture, string BloomColor, string LeafColor, string userId, string password, bool favorites, int PlantCategory) {
+            return base.Channel.SearchPlantsForLabeling(searchFor, UsdaZone, SunsetZones, Type, Supplier, Exposure, Moisture, BloomColor, LeafColor, userId, password, favorites, PlantCategory);
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetKitsForMaterial", ReplyAction="GarvoLio.Services/LilyData/GetKitsForMaterialResponse")]
-        Kit[] GetKitsForMaterial(string userId, string password, System.Guid materialId);
+        public SSLabel.LilyData.LilySearchResponse[] SearchPlantsForLabeling54(string searchFor, double UsdaZone, string SunsetZones, int Type, int Supplier, int Exposure, int Moisture, string BloomColor, string LeafColor, string userId, string password, bool favorites, int PlantCategory, SSLabel.LilyData.LilyPlantCategoryType type) {
+            return base.Channel.SearchPlantsForLabeling54(searchFor, UsdaZone, SunsetZones, Type, Supplier, Exposure, Moisture, BloomColor, LeafColor, userId, password, favorites, PlantCategory, type);
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetMaterialsForKit", ReplyAction="GarvoLio.Services/LilyData/GetMaterialsForKitResponse")]
-        KitItem[] GetMaterialsForKit(string userId, string password, System.Guid kitId);
+        public SSLabel.LilyData.Supplier[] GetSuppliers() {
+            return base.Channel.GetSuppliers();
+        }
         
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/GetDivisions", ReplyAction="GarvoLio.Services/LilyData/GetDivisionsResponse")]
-        Division[] GetDivisions(string userId, string password);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/SearchLabor", ReplyAction="GarvoLio.Services/LilyData/SearchLaborResponse")]
-        LaborType[] SearchLabor(string userId, string password, string filter, int divisionId);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/SearchEquipment", ReplyAction="GarvoLio.Services/LilyData/SearchEquipmentResponse")]
-        Equipment[] SearchEquipment(string userId, string password, string filter, int divisionId);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/SearchSubcontractors", ReplyAction="GarvoLio.Services/LilyData/SearchSubcontractorsResponse")]
-        Subcontractor[] SearchSubcontractors(string userId, string password, string filter, int divisionId, int supplierId);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="GarvoLio.Services/LilyData/SearchMiscItems", ReplyAction="GarvoLio.Services/LilyData/SearchMiscItemsResponse")]
-        MiscItem[] SearchMiscItems(string userId, string password, string filter, int divisionId);
+        public SSLabel.LilyData.PlantCategory[] GetPlantCategories() {
+            return base.Channel.GetPlantCategories();
+        }
     }
 }

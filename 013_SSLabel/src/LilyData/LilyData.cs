@@ -294,20 +294,7 @@ namespace SSLabel.LilyData {
     [System.Runtime.Serialization.DataContractAttribute(Name="ObjectBase", Namespace="http://schemas.datacontract.org/2004/07/GarvoLio")]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.PlantCategory))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Subcontractor))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.MiscItem))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Supplier))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.MaterialCategory))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Equipment))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.KitCategory))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.UnitType))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.MaterialSupplier))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Kit))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.KitItem))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Division))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.Tax))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.LaborType))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(SSLabel.LilyData.LaborRate))]
     public partial class ObjectBase : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
@@ -511,6 +498,44 @@ namespace SSLabel.LilyData {
                 if ((object.ReferenceEquals(this.WhoUpdatedField, value) != true)) {
                     this.WhoUpdatedField = value;
                     this.RaisePropertyChanged("WhoUpdated");
+                }
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="PlantCategory", Namespace="http://schemas.datacontract.org/2004/07/GarvoLio")]
+    [System.SerializableAttribute()]
+    public partial class PlantCategory : SSLabel.LilyData.ObjectBase {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int IdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NameField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if ((this.IdField.Equals(value) != true)) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
                 }
             }
         }
