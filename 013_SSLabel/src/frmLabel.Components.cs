@@ -169,6 +169,8 @@ namespace SSLabel
             this.Controls.Add(this.grpAdvanced);
             this.Controls.Add(pnlSearch);
             this.Controls.Add(this.toolStrip1);
+            // The name box takes the first focus (under Mono a DataGrid without a data source throws when it loses focus).
+            this.ActiveControl = this.txtName;
             this.BackColor = Color.Silver;
             this.Size = new Size(625, 450);
             this.KeyPreview = true;

@@ -38,7 +38,7 @@ namespace DesignHost
             host.AddCommand("Softscape labeling", delegate { Open(); });
 
             // The calls the host makes to the open panel, with the value typed here.
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 62 };
             pnl.Controls.Add(new Label { Text = "Softscape panel:", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
             AddButton(pnl, "Imperial", delegate { Panel?.SetUnits(0); });
             AddButton(pnl, "Metric", delegate { Panel?.SetUnits(1); });
