@@ -113,10 +113,10 @@ namespace DesignLabeling
                         strLinkID = e.LinkId.ToString();
                         strKitID = e.KitId.ToString();
                     }
-                    // && binds tighter than ||, so Manufacturing labels always use Text, even when
+                    // && binds tighter than ||, so design labels always use Text, even when
                     // it is empty. Other labels use Text only when LinkName is empty and Text is
                     // not.
-                    if(string.IsNullOrEmpty(e.LinkName) && !string.IsNullOrEmpty(e.Text) || frmSearch.clsUtil.LabelType == LabelType.Manufacturing)
+                    if(string.IsNullOrEmpty(e.LinkName) && !string.IsNullOrEmpty(e.Text) || frmSearch.clsUtil.LabelType == LabelType.DesignLabels)
                     {
                         strDesc = e.Text;
                     }

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using System.ServiceModel;
-using Magic.Common;
 using Panels;
 
 namespace DesignLabeling

@@ -228,7 +228,7 @@ namespace DesignLabeling
                 LinkName = name,
                 Text =  ntext,
                 Quantity = 1,
-                LinkSrc = (int)Panels.LaborRowSource.Materials
+                LinkSrc = (int)DataSourceLinkType.LegacyQuoteManage
             };
 
             return material;
@@ -238,14 +238,14 @@ namespace DesignLabeling
         {
 
             // Kit rows fill only KitId and KitName; LinkId and LinkName stay unset, while LinkSrc
-            // still says Materials.
+            // still says Legacy Q/M.
             var kit = new MaterialListItem()
             {
                 KitId = row.Field<int>("KitID").ToString(),
                 KitName = row.Field<string>("KitName"),
                 Text = row.Field<string>("KitName"),
                 Quantity = 1,
-                LinkSrc = (int)Panels.LaborRowSource.Materials
+                LinkSrc = (int)DataSourceLinkType.LegacyQuoteManage
             };
 
             return kit;
@@ -366,7 +366,7 @@ namespace DesignLabeling
                 if (_conn == null)
                 {
                     _conn = new SqlConnection();
-                    Utility u = new Utility();
+                    var u = new Panels.Utility();
                     u.InitializeDatabaseConnection(ref _conn);
                 }
 

@@ -21,6 +21,7 @@ namespace DesignLabeling
         public static extern void SetForegroundWindow(IntPtr hwnd);
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern IntPtr FindWindow(string classname, string title);
+        private static void TrySetForegroundWindow(IntPtr hwnd) { try { SetForegroundWindow(hwnd); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { } }
         IntPtr DSWindow = IntPtr.Zero;
         /// <summary>
         /// Window handle of the host, returned to the foreground after minimizing or closing.
@@ -311,7 +312,7 @@ namespace DesignLabeling
                 // is raised, settings are saved, then the form is hidden and focus goes back to
                 // the host window.
                 e.Cancel = true;
-                SetForegroundWindow(ParentHWND);
+                TrySetForegroundWindow(ParentHWND);
             }
             catch (System.Exception ex)
             {
@@ -400,7 +401,7 @@ namespace DesignLabeling
                 {
                     DoSearch();
                 }
-                SetForegroundWindow(DSWindow);
+                TrySetForegroundWindow(DSWindow);
             }
             catch (System.Exception ex)
             {
@@ -438,7 +439,7 @@ namespace DesignLabeling
                         pnlLink.Enabled = true;
                     }
 
-                    SetForegroundWindow(DSWindow);
+                    TrySetForegroundWindow(DSWindow);
                 }
             }
             catch (System.Exception ex)
@@ -746,7 +747,7 @@ namespace DesignLabeling
                 this.WindowState = FormWindowState.Minimized;
                 if (SetDSFocus)
                 {
-                    SetForegroundWindow(ParentHWND);
+                    TrySetForegroundWindow(ParentHWND);
                 }
             }
             catch (System.Exception ex)
@@ -781,7 +782,7 @@ namespace DesignLabeling
                 // FormClosing call it without this check.
                 if (ParentHWND != IntPtr.Zero)
                 {
-                    SetForegroundWindow(ParentHWND);
+                    TrySetForegroundWindow(ParentHWND);
                 }
             }
             catch (System.Exception ex)
@@ -1080,7 +1081,7 @@ namespace DesignLabeling
                     {
                         _sText = txtSearch.Text.Trim();
                         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-                        if (timer.IsEnabled)
+                        if (timer.Enabled)
                         {
                             timer.Stop();
                             timer.Start();
@@ -1090,7 +1091,7 @@ namespace DesignLabeling
                             // The search waits 300 ms after the last key. A key pressed while the
                             // timer runs restarts the full 300 ms, so typing "oak" quickly runs
                             // one search instead of three.
-                            timer.Interval = TimeSpan.FromMilliseconds(300);
+                            timer.Interval = 300;
                             timer.Tick += timer_Tick;
                             timer.Start();
                         }
@@ -1112,10 +1113,9 @@ namespace DesignLabeling
         }
 
         /// <summary>
-        /// DispatcherTimer raises Tick on the dispatcher of the thread that created it. This field
-        /// is created with the form on the UI thread, so timer_Tick can touch controls directly.
+        /// A WinForms Timer ticks on the UI thread, so timer_Tick can touch controls directly.
         /// </summary>
-        private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+        private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 
         private void timer_Tick(Object sender, EventArgs e)
         {

@@ -17,7 +17,7 @@ namespace DesignLabeling {
         private Utility _clsUtil;
         private MaterialListItem _currentItem;
         private bool IsCurrentDirty = false;
-        private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+        private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private List<MaterialListItem> _currentItems;
         private bool bFocus = false;
 
@@ -61,7 +61,7 @@ namespace DesignLabeling {
                 LoadDefaultList();
                 // Only the captions change. MeasurementType stores the index, so 1 means area and
                 // 2 means length in either system.
-                if (_clsUtil.DrawingUnits == Utility.UnitsEnum.English) {
+                if ((Utility.UnitsEnum)_clsUtil.DrawingUnits == Utility.UnitsEnum.English) {
                     cboUnits.Items[1] = "Sq. Ft.";
                     cboUnits.Items[2] = "Ft.";
                 } else {
@@ -70,7 +70,7 @@ namespace DesignLabeling {
                 }
                 this.Text = "Design Label Editor" + " " + "[" + _clsUtil.MaterialFile + "]";
                 // Linking is unavailable while no data source is configured.
-                if (_clsUtil.LinkType == Utility.LinkTypeEnum.None) {
+                if (_clsUtil.LinkType == DataSourceLinkType.None) {
                     grpLink.Enabled = false;
                 } else {
                     grpLink.Enabled = true;
@@ -302,11 +302,11 @@ namespace DesignLabeling {
                     // Each keystroke restarts the one-second wait, so the search runs once typing
                     // pauses. Tick is attached only while the timer is idle and is detached in
                     // timer_Tick, so at most one subscription exists.
-                    if (timer.IsEnabled) {
+                    if (timer.Enabled) {
                         timer.Stop();
                         timer.Start();
                     } else {
-                        timer.Interval = TimeSpan.FromSeconds(1.0);
+                        timer.Interval = 1000;
                         timer.Tick += timer_Tick;
                         timer.Start();
                     }

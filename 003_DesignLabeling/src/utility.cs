@@ -8,7 +8,6 @@ using System.ServiceModel;
 using Microsoft.Win32;
 using DSErrorHandler;
 using Panels;
-using MagicLibrary;
 
 namespace DesignLabeling
 {
@@ -36,6 +35,13 @@ namespace DesignLabeling
         private int _DrawingUnits;
         private LabelType _LabelType;
         private SqlConnection _sqlConn;
+        #endregion
+
+        #region Enums
+        /// <summary>Drawing units the host sets through SetUnits.</summary>
+        public enum UnitsEnum { English = 0, Metric = 1 }
+        /// <summary>A label's link: 1 material, 2 kit, 3 material then kit, 4 kit then material.</summary>
+        public enum LinkTypeEnum { None = 0, Material = 1, Kit = 2, MaterialAndKit = 3, KitAndMaterial = 4 }
         #endregion
 
         #region Registry Key Constants
@@ -191,7 +197,7 @@ namespace DesignLabeling
                     // asked.
                     if (_materialData == null)
                     {
-                        OpenOrSave rd = new OpenOrSave(ListType.MaterialList);
+                        OpenOrSave rd = new OpenOrSave(ListType.Material);
                         DialogResult dr = rd.ShowDialog();
                         if (DialogResult.OK == dr)
                         {
