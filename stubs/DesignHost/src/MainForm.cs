@@ -13,6 +13,7 @@ namespace DesignHost
         internal readonly TextBox txtPlantGuid = new TextBox();
         internal readonly TextBox txtSearch = new TextBox();
         internal readonly TextBox txtResult = new TextBox();
+        public readonly DesignLabelingCommand DesignLabeling;
 
         public MainForm()
         {
@@ -39,6 +40,7 @@ namespace DesignHost
             Controls.Add(pnlCommands);
 
             AddCommand("Insert plant image...", InsertImage_Click);
+            DesignLabeling = new DesignLabelingCommand(this, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "drawing.xml"));
         }
 
         /// <summary>Adds a host command button for a panel or plug-in.</summary>
