@@ -78,7 +78,12 @@ namespace DesignHost
                 Panel.PanelShutdown += () => Log("PanelShutdown()");
                 Panel.AutoCountClick += () => Log("AutoCountClick()");
                 Panel.TextModeChanged += b => { Log("TextModeChanged(" + b + ")"); TextMode = b; };
-                Panel.QuantitySet += q => { Log("QuantitySet(" + q.ToString(CultureInfo.InvariantCulture) + ")"); PlaceLabel(q); };
+                Panel.QuantitySet += q =>
+                {
+                    Log("QuantitySet(" + q.ToString(CultureInfo.InvariantCulture) + ")");
+                    // The user places the label in the drawing after the panel hands over.
+                    _host.BeginInvoke(new Action(() => PlaceLabel(q)));
+                };
                 Panel.ToolSelected += i => Log("ToolSelected(" + i + ")");
                 Panel.PanelClose += () => { Log("PanelClose()"); Panel.CloseForm(); };
                 Panel.MTypeSet += t => { Log("MTypeSet(" + t + ")"); MeasurementType = t; };
