@@ -97,7 +97,7 @@ namespace SSLabel
             this.bc5 = NewColorBox(groupBox1, 4, "Lavender"); this.bc6 = NewColorBox(groupBox1, 5, "None");
             this.bc7 = NewColorBox(groupBox1, 6, "Orange"); this.bc8 = NewColorBox(groupBox1, 7, "Pink");
             this.bc9 = NewColorBox(groupBox1, 8, "Purple"); this.bc10 = NewColorBox(groupBox1, 9, "Red");
-            this.bc11 = NewColorBox(groupBox1, 10, "Rust/Bronze"); this.bc12 = NewColorBox(groupBox1, 11, "Salmon");
+            this.bc11 = NewColorBox(groupBox1, 10, "Rust"); this.bc12 = NewColorBox(groupBox1, 11, "Salmon");
             this.bc13 = NewColorBox(groupBox1, 12, "Unknown"); this.bc14 = NewColorBox(groupBox1, 13, "White");
             this.bc15 = NewColorBox(groupBox1, 14, "Yellow");
             this.groupBox5 = new GroupBox() { Text = "Leaf Color", Location = new Point(212, 128), Size = new Size(398, 58) };

@@ -576,6 +576,15 @@ namespace SSLabel
             {
                 frmLabelingSettings dlg = new frmLabelingSettings(this, Utility);
                 dlg.ShowDialog(this);
+                // Under Mono a dialog that ends by Hide (Leader Settings, Label Attachments) leaves the panel and its owner disabled.
+                foreach (Form f in new Form[] { this, Owner })
+                {
+                    if (f != null)
+                    {
+                        f.Enabled = false;
+                        f.Enabled = true;
+                    }
+                }
                 // Leader Settings and Label Attachments hide the dialog without OK, so the changes are read either way.
                 frmLabelingSettings.UpdateParameters u = dlg.UpdateInformation;
                 if (u.MyPlantListLoc || u.LilyUrl)

@@ -72,6 +72,23 @@ namespace GarvoLio.Tests.SSLabel
         }
 
         [Fact]
+        public void Search_WithAPlantListThatCannotBeRead_AsksToConnect()
+        {
+            string file = Path.Combine(d.Folder, "broken.dpl");
+            File.WriteAllText(file, "not a plant list");
+            d.Run(() =>
+            {
+                d.Open(file);
+                Pump(() => d.Errors.Count > 0, 3000);
+                Assert.Null(d.Panel.Utility.plantData);
+                Search("");
+                Assert.Equal("You are not connected to a Plant List. Please click Settings to find or create one.",
+                    Get<DataGrid>(d.Panel, "ResultsGrid").CaptionText);
+            });
+            Assert.Single(d.Errors);
+        }
+
+        [Fact]
         public void Search_PlantListAndHotList_OneRowPerSize_ByNameAndFilters()
         {
             Run(() =>
@@ -259,6 +276,7 @@ namespace GarvoLio.Tests.SSLabel
                 WhenShown<frmLabelingSettings>(dlg => Get<Button>(dlg, "btnLeaderSettings").PerformClick());
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal("AttributesClick()", d.Events("AttributesClick").Single());
+                Assert.True(d.Panel.Enabled && d.Host.Enabled);
 
                 WhenShown<frmLabelingSettings>(dlg =>
                 {
