@@ -204,32 +204,17 @@ namespace SSLabel
         /// </summary>
         public void LoadLegacyOptions(bool reload)
         {
-            bool wasLoading = bLoading;
-            try
+            LoadOptions((categories, suppliers) =>
             {
-                bLoading = true;
                 SqlCommand cmd = new SqlCommand("ds5GetSSSupportTables", Utility.LegacyConnection);
                 cmd.CommandType = CommandType.StoredProcedure;
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(cmd).Fill(ds);
-                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (DataRow r in ds.Tables[0].Rows)
                     categories[(int)r["Code"]] = (string)r["Value"];
-                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (DataRow r in ds.Tables[1].Rows)
                     suppliers[(int)r["Code"]] = (string)r["Value"];
-                BindList(cboPlantType, cboCategoryType.SelectedIndex == 0 ? categories : HorticopiaTypeList());
-                BindList(cboSupplier, suppliers);
-                LoadResultColumns();
-            }
-            catch (Exception ex)
-            {
-                ErrorHandler.HandleError(ex);
-            }
-            finally
-            {
-                bLoading = wasLoading;
-            }
+            });
         }
 
         /// <summary>
@@ -238,21 +223,33 @@ namespace SSLabel
         /// </summary>
         public void LoadLilyPlantCategories()
         {
-            bool wasLoading = bLoading;
-            try
+            LoadOptions((categories, suppliers) =>
             {
-                bLoading = true;
                 LilyDataClient client = new LilyDataClient("basic1", Utility.LilyServiceUrl);
-                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
                 if (cboCategoryType.SelectedIndex == 0)
                 {
                     foreach (LilyData.PlantCategory c in client.GetPlantCategories())
                         categories[c.Id] = c.Name;
                 }
-                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (Supplier s in client.GetSuppliers())
                     suppliers[s.Id] = s.Name;
                 client.Close();
+            });
+        }
+
+        /// <summary>
+        /// Binds the plant type list (the custom categories, or the plant types for category type 1)
+        /// and the supplier list to what read finds, then rebuilds the result columns that show them.
+        /// </summary>
+        private void LoadOptions(Action<Dictionary<int, string>, Dictionary<int, string>> read)
+        {
+            bool wasLoading = bLoading;
+            try
+            {
+                bLoading = true;
+                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
+                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
+                read(categories, suppliers);
                 BindList(cboPlantType, cboCategoryType.SelectedIndex == 0 ? categories : HorticopiaTypeList());
                 BindList(cboSupplier, suppliers);
                 LoadResultColumns();
