@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using SSLabel;
 
@@ -24,6 +25,8 @@ namespace DesignHost
         public readonly List<string> Events = new List<string>();
         /// <summary>Labels placed on QuantitySet.</summary>
         public readonly List<string> Placed = new List<string>();
+        /// <summary>HorticopiaId and LocalId of each placed label.</summary>
+        private readonly List<string> _placedIds = new List<string>();
 
         // State set by the panel's events.
         public string[] CurrentItem { get; private set; }
@@ -76,7 +79,7 @@ namespace DesignHost
                 Panel.AttributesClick += () => Log("AttributesClick()");
                 Panel.PanelLoad += () => Log("PanelLoad()");
                 Panel.PanelShutdown += () => Log("PanelShutdown()");
-                Panel.AutoCountClick += () => Log("AutoCountClick()");
+                Panel.AutoCountClick += () => { Log("AutoCountClick()"); AutoCount(); };
                 Panel.TextModeChanged += b => { Log("TextModeChanged(" + b + ")"); TextMode = b; };
                 Panel.QuantitySet += q =>
                 {
@@ -112,8 +115,17 @@ namespace DesignHost
                 CurrentItem[2] + " / " + CurrentItem[3], qty, MeasurementType, TextMode, KeyMode, KeyMode ? KeyCode : "",
                 Panel.AutomodeOn() == 1 ? "Softscape" : "current");
             Placed.Add(line);
+            _placedIds.Add(CurrentItem[0] + "|" + CurrentItem[1]);
             _host.Log("Placed: " + line);
             Panel.UpdateSSLabelAdded();
+        }
+
+        /// <summary>Counts the placed labels of the current item and hands the count to the panel.</summary>
+        private void AutoCount()
+        {
+            if (CurrentItem == null)
+                return;
+            Panel.SSLabelQtySet(_placedIds.Count(id => id == CurrentItem[0] + "|" + CurrentItem[1]));
         }
     }
 }

@@ -222,6 +222,12 @@ namespace GarvoLio.Tests.SSLabel
                 Call(d.Panel, "txtQty_KeyUp", null, new KeyEventArgs(Keys.Return));
                 Pump(() => d.Command.Placed.Count == 2);
                 Assert.Contains(" qty 30.4 measure 1 ", d.Command.Placed.Last());
+
+                // Auto Count: the host counts the labels placed for the current plant.
+                Get<ComboBox>(d.Panel, "cboTools").SelectedIndex = 6;
+                Get<Button>(d.Panel, "btnMeasure").PerformClick();
+                Assert.Equal("AutoCountClick()", d.Events("AutoCountClick").Single());
+                Assert.Equal("2", d.Panel.txtQty.Text);
             });
         }
 
@@ -268,11 +274,12 @@ namespace GarvoLio.Tests.SSLabel
         }
 
         [Fact]
-        public void Settings_ColumnsLeaderSettingsAndPanelBehaviour_SavedOnOk()
+        public void Settings_ColumnsLeaderSettingsAndPanelBehaviour_SavedOnOk_AndThePlantListReloaded()
         {
+            string file = d.PlantFile();
             Run(() =>
             {
-                d.Open(d.PlantFile());
+                d.Open(file);
                 WhenShown<frmLabelingSettings>(dlg => Get<Button>(dlg, "btnLeaderSettings").PerformClick());
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal("AttributesClick()", d.Events("AttributesClick").Single());
@@ -290,6 +297,10 @@ namespace GarvoLio.Tests.SSLabel
                     Get<Button>(dlg, "btnColumnSettings").PerformClick();
                     Get<CheckBox>(dlg, "chkAutoMinimize").Checked = false;
                     Get<CheckBox>(dlg, "chkAutoRounding").Checked = false;
+                    // The plant list editor adds a plant meanwhile.
+                    PlantRepository editor = new PlantRepository();
+                    editor.OpenFile(file).Add(new Plant { BotanicalName = "Hosta plantaginea", CommonName = "August lily" });
+                    editor.SaveFile();
                     Get<Button>(dlg, "cmdOK").PerformClick();
                 });
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
@@ -299,6 +310,8 @@ namespace GarvoLio.Tests.SSLabel
                 Assert.Equal("Latin Name", columns[0].HeaderText);
                 Assert.Null(columns["Size"]);
                 Assert.Equal(0, d.Command.Panel.AutominimizeOn());
+                Search("hosta");
+                Assert.Equal("August lily", Rows.Single().CommonName);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
                     Assert.Equal(new object[] { 0, 0, 1 }, new[] { key.GetValue("AutoMinimize"), key.GetValue("AutoRound"), key.GetValue("AutoSetMode") });
                 ColumnSettings stored = new ColumnSettings();
