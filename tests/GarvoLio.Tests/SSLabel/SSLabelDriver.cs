@@ -92,7 +92,7 @@ namespace GarvoLio.Tests.SSLabel
 
         /// <summary>
         /// A plant list with Acer rubrum (two sizes, the first on the hot list), Lavandula angustifolia
-        /// (one size) and Rosa 'Iceberg' (no size).
+        /// (one size, USDA zones 5 to 9) and Rosa 'Iceberg' (no size, Sunset zone 14).
         /// </summary>
         public string PlantFile()
         {
@@ -104,9 +104,13 @@ namespace GarvoLio.Tests.SSLabel
             Plant lavender = NewPlant("Lavandula angustifolia", "English lavender", "HC601", 9, 3, 3);
             lavender.Sizes.Add(new PlantSize { Size = "1 gal", Price = 8.5M });
             lavender.FlowerColors[8].Value = true;
+            lavender.UsdaHardinessZone1 = new UsdaHardinessZoneCollection().First(z => z.Id == 5);
+            lavender.UsdaHardinessZone2 = new UsdaHardinessZoneCollection().First(z => z.Id == 9);
+            Plant rose = NewPlant("Rosa 'Iceberg'", "Iceberg rose", "", 10, 3, 3);
+            rose.SunsetZones[13].Value = true;
             list.Add(acer);
             list.Add(lavender);
-            list.Add(NewPlant("Rosa 'Iceberg'", "Iceberg rose", "", 10, 3, 3));
+            list.Add(rose);
             string path = Path.Combine(Folder, Guid.NewGuid().ToString("N") + ".dpl");
             new PlantRepository().SaveFile(list, path);
             return path;

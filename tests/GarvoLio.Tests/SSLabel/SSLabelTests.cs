@@ -120,6 +120,15 @@ namespace GarvoLio.Tests.SSLabel
                 Assert.Equal("No plants were found that match the current criteria.", grid.CaptionText);
 
                 Call(d.Panel, "lnkClear_LinkClicked", null, null);
+                Get<IconCombo>(d.Panel, "cboZone").SelectedValue = 7.0;
+                Search("");
+                Assert.Equal(new[] { "Lavandula angustifolia" }, Rows.Select(r => r.BotanicalName));
+                Get<RadioButton>(d.Panel, "radSunset").Checked = true;
+                Get<ComboBox>(d.Panel, "cboSunsetZone").SelectedIndex = 14;
+                Search("");
+                Assert.Equal(new[] { "Iceberg rose" }, Rows.Select(r => r.CommonName));
+
+                Call(d.Panel, "lnkClear_LinkClicked", null, null);
                 Search("");
                 Assert.Equal(4, Rows.Count);
             });
