@@ -38,7 +38,7 @@ namespace GarvoLio.Tests.SSLabel
                 _savedKey = key?.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(EditorKey))
                 _savedFile = key?.GetValue("LastOpenedFilePath");
-            Thread ui = new Thread(() => { foreach (Action a in _queue.GetConsumingEnumerable()) a(); });
+            Thread ui = new Thread(() => { foreach (Action a in _queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
         }

@@ -265,6 +265,7 @@ namespace GarvoLio.Tests.SSLabel
                 Assert.Equal(2, Rows.Count);
                 Pick(0);
                 Call(d.Panel, "mnuAddToPlantList_Click", null, EventArgs.Empty);
+                Saved(file, l => l.Count == 4);
                 Pick(1);
                 Call(d.Panel, "mnuAddToHotList_Click", null, EventArgs.Empty);
 
