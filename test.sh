@@ -17,6 +17,7 @@ failed=0
 for area in $(grep -rhoE '^namespace GarvoLio\.Tests\.[A-Za-z]+' tests/GarvoLio.Tests --include=*.cs | awk '{print $2}' | sort -u); do
   echo "== $area"
   xvfb-run -a mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml" || failed=1
+  [ -s "$results/$area.xml" ] || echo "$area" >> "$results/unfinished"
 done
 python3 - "$results" <<'PY'
 import glob, sys, xml.etree.ElementTree as ET
@@ -24,6 +25,11 @@ total = fail = skip = 0
 for f in glob.glob(sys.argv[1] + '/*.xml'):
     for a in ET.parse(f).getroot().iter('assembly'):
         total += int(a.get('total')); fail += int(a.get('failed')) + int(a.get('errors', 0)); skip += int(a.get('skipped'))
+try:
+    for area in open(sys.argv[1] + '/unfinished').read().split():
+        print(f'{area}: the runner ended without results'); fail += 1
+except OSError:
+    pass
 print(f'{total - fail - skip} passed, {fail} failed, {skip} skipped')
 PY
 rm -rf "$results"
