@@ -10,7 +10,7 @@ namespace LilyService
     using System.Xml.Linq;
     using DesignLabeling.LilyData;
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
     public class LilyDataService : LilyData
     {
         private readonly XElement _data;
