@@ -254,6 +254,39 @@ namespace GarvoLio.Tests.DesignLabeling
         }
 
         [Fact]
+        public void Settings_LegacyWithoutADatabase_ReportsItAndKeepsTheSource()
+        {
+            // No legacy database is stored (the stored one is put back afterwards).
+            const string design = @"SOFTWARE\GarvoLio\Design";
+            object server = Registry.CurrentUser.OpenSubKey(design)?.GetValue("Servername");
+            Registry.CurrentUser.CreateSubKey(design).DeleteValue("Servername", false);
+            try
+            {
+                Run(() => ChooseLegacy());
+            }
+            finally
+            {
+                if (server != null)
+                    Registry.CurrentUser.CreateSubKey(design).SetValue("Servername", server);
+            }
+        }
+
+        private void ChooseLegacy()
+        {
+            d.Open(d.LabelFile());
+            WhenShown("frmLabelSettings", f =>
+            {
+                WhenShown("frmConnection", c => Click(c, "Cancel"));
+                Answer("OK");
+                Get<RadioButton>(f, "radLegacy").Checked = true;
+                Assert.True(Get<RadioButton>(f, "radNone").Checked);
+                Get<Button>(f, "btnOK").PerformClick();
+            });
+            Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
+            Assert.Equal(DataSourceLinkType.None, d.Panel.clsUtil.LinkType);
+        }
+
+        [Fact]
         public void EstimatingLabels_EachTabFindsByTextAndFilter_AndSendsThePick()
         {
             Run(() =>
