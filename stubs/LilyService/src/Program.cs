@@ -13,7 +13,8 @@ namespace LilyService
         public static ServiceHost Open(string baseAddress, string dataFile)
         {
             ServiceHost host = new ServiceHost(new LilyDataService(dataFile), new Uri(baseAddress));
-            host.AddServiceEndpoint(typeof(DesignLabeling.LilyData.LilyData), new BasicHttpBinding(BasicHttpSecurityMode.None), "");
+            // Exact host name matching keeps the listener on the loopback address of baseAddress.
+            host.AddServiceEndpoint(typeof(DesignLabeling.LilyData.LilyData), new BasicHttpBinding(BasicHttpSecurityMode.None) { HostNameComparisonMode = HostNameComparisonMode.Exact }, "");
             host.Open();
             return host;
         }
