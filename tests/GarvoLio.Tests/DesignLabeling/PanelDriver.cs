@@ -190,9 +190,11 @@ namespace GarvoLio.Tests.DesignLabeling
             }
         }
 
+        private System.Windows.Forms.Timer _errorWatch;
+
         private void WatchErrors()
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            var timer = _errorWatch = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace == "DSErrorHandler.ErrorMessageBox" && f.Visible).ToList())
@@ -219,6 +221,7 @@ namespace GarvoLio.Tests.DesignLabeling
 
         public void CloseHost()
         {
+            _errorWatch?.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             Host = null;
