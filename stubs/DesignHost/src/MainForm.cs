@@ -22,7 +22,7 @@ namespace DesignHost
             ClientSize = new Size(640, 420);
 
             pnlCommands.Dock = DockStyle.Top;
-            pnlCommands.Height = 36;
+            pnlCommands.AutoSize = true;
             txtLog.Dock = DockStyle.Fill;
             txtLog.Multiline = true;
             txtLog.ReadOnly = true;
