@@ -14,6 +14,7 @@ namespace DesignHost
         internal readonly TextBox txtSearch = new TextBox();
         internal readonly TextBox txtResult = new TextBox();
         public readonly DesignLabelingCommand DesignLabeling;
+        public readonly SoftscapeLabelingCommand SoftscapeLabeling;
 
         public MainForm()
         {
@@ -41,6 +42,7 @@ namespace DesignHost
 
             AddCommand("Insert plant image...", InsertImage_Click);
             DesignLabeling = new DesignLabelingCommand(this, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "drawing.xml"));
+            SoftscapeLabeling = new SoftscapeLabelingCommand(this);
         }
 
         /// <summary>Adds a host command button for a panel or plug-in.</summary>
