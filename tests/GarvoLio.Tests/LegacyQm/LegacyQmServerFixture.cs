@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LegacyQmServer;
+using Microsoft.Win32;
+
+namespace GarvoLio.Tests.LegacyQm
+{
+    /// <summary>
+    /// The legacy Q/M SQL Server stand-in, in process on a free loopback port, with the legacy connection
+    /// settings (HKCU SOFTWARE\GarvoLio\Design) pointed at it; the settings are put back at the end.
+    /// </summary>
+    public sealed class LegacyQmServerFixture : IDisposable
+    {
+        public const string DesignKey = @"SOFTWARE\GarvoLio\Design";
+        static readonly string[] Settings = { "Servername", "DBName", "PasswordType", "CustomPassword" };
+        readonly Dictionary<string, object> _saved = new Dictionary<string, object>();
+        TdsServer _server;
+
+        public LegacyQmServerFixture()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DesignKey))
+                foreach (string name in Settings)
+                    _saved[name] = key.GetValue(name);
+            Start();
+        }
+
+        public string Server { get; private set; }
+
+        public void Start()
+        {
+            _server = Program.Open(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "legacyqm.xml"));
+            Server = "127.0.0.1," + _server.Port;
+        }
+
+        /// <summary>Stops the server; its port stays closed until Start.</summary>
+        public void Stop()
+        {
+            _server.Dispose();
+        }
+
+        /// <summary>Stores the connection the labeling panels use, as frmConnection does.</summary>
+        public void Use(string database, string server = null)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DesignKey))
+            {
+                key.SetValue("Servername", server ?? Server);
+                key.SetValue("DBName", database);
+                key.DeleteValue("PasswordType", false);
+                key.DeleteValue("CustomPassword", false);
+            }
+        }
+
+        /// <summary>Acts on the next shown form of this type name from inside the modal loop that shows it.</summary>
+        public static void WhenShown(string typeName, Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DesignKey))
+                foreach (KeyValuePair<string, object> v in _saved)
+                {
+                    if (v.Value == null) key.DeleteValue(v.Key, false);
+                    else key.SetValue(v.Key, v.Value);
+                }
+        }
+    }
+}
