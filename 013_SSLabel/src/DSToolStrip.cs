@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace SSLabel
 {
     /// <summary>
-    /// Tool strip drawn in the panel's flat silver look.
+    /// The panels' tool strip, drawn with the product's silver colour table.
     /// </summary>
     public class DSToolStrip : ToolStrip
     {
