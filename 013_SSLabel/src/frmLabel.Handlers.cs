@@ -208,6 +208,9 @@ namespace SSLabel
             try
             {
                 bLoading = true;
+                // A legacy search leaves its reader open on the shared connection; it is closed first, as that search does.
+                if (Utility.LegacyConnection.State == ConnectionState.Open)
+                    Utility.LegacyConnection.Close();
                 SqlCommand cmd = new SqlCommand("ds5GetSSSupportTables", Utility.LegacyConnection);
                 cmd.CommandType = CommandType.StoredProcedure;
                 DataSet ds = new DataSet();
