@@ -82,5 +82,28 @@ namespace GarvoLio.Tests.LegacyQm
             });
             Assert.Empty(d.Errors);
         }
+
+        [Fact]
+        public void StandInStopped_SearchReportsTheFailureAndThePanelStaysUsable()
+        {
+            q.Use("GarvoLioQM");
+            d.Run(() =>
+            {
+                OpenLegacy();
+                q.Stop();
+                try
+                {
+                    Search("", 0);
+                }
+                finally
+                {
+                    q.Start();
+                }
+                Assert.True(Get<Button>(d.Panel, "btnSearch").Enabled);
+                Assert.True(Get<TextBox>(d.Panel, "txtName").Enabled);
+                Assert.True(Get<IconCombo>(d.Panel, "cboSearchType").Enabled);
+            });
+            Assert.Contains("SqlException", Assert.Single(d.Errors));
+        }
     }
 }
