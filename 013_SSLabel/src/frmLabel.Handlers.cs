@@ -204,10 +204,8 @@ namespace SSLabel
         /// </summary>
         public void LoadLegacyOptions(bool reload)
         {
-            bool wasLoading = bLoading;
-            try
+            LoadOptions((categories, suppliers) =>
             {
-                bLoading = true;
                 // A legacy search leaves its reader open on the shared connection; it is closed first, as that search does.
                 if (Utility.LegacyConnection.State == ConnectionState.Open)
                     Utility.LegacyConnection.Close();
@@ -215,24 +213,11 @@ namespace SSLabel
                 cmd.CommandType = CommandType.StoredProcedure;
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(cmd).Fill(ds);
-                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (DataRow r in ds.Tables[0].Rows)
                     categories[(int)r["Code"]] = (string)r["Value"];
-                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (DataRow r in ds.Tables[1].Rows)
                     suppliers[(int)r["Code"]] = (string)r["Value"];
-                BindList(cboPlantType, cboCategoryType.SelectedIndex == 0 ? categories : HorticopiaTypeList());
-                BindList(cboSupplier, suppliers);
-                LoadResultColumns();
-            }
-            catch (Exception ex)
-            {
-                ErrorHandler.HandleError(ex);
-            }
-            finally
-            {
-                bLoading = wasLoading;
-            }
+            });
         }
 
         /// <summary>
@@ -241,21 +226,33 @@ namespace SSLabel
         /// </summary>
         public void LoadLilyPlantCategories()
         {
-            bool wasLoading = bLoading;
-            try
+            LoadOptions((categories, suppliers) =>
             {
-                bLoading = true;
                 LilyDataClient client = new LilyDataClient("basic1", Utility.LilyServiceUrl);
-                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
                 if (cboCategoryType.SelectedIndex == 0)
                 {
                     foreach (LilyData.PlantCategory c in client.GetPlantCategories())
                         categories[c.Id] = c.Name;
                 }
-                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
                 foreach (Supplier s in client.GetSuppliers())
                     suppliers[s.Id] = s.Name;
                 client.Close();
+            });
+        }
+
+        /// <summary>
+        /// Binds the plant type list (the custom categories, or the plant types for category type 1)
+        /// and the supplier list to what read finds, then rebuilds the result columns that show them.
+        /// </summary>
+        private void LoadOptions(Action<Dictionary<int, string>, Dictionary<int, string>> read)
+        {
+            bool wasLoading = bLoading;
+            try
+            {
+                bLoading = true;
+                Dictionary<int, string> categories = new Dictionary<int, string>() { { 0, "Any" } };
+                Dictionary<int, string> suppliers = new Dictionary<int, string>() { { 0, "Any" } };
+                read(categories, suppliers);
                 BindList(cboPlantType, cboCategoryType.SelectedIndex == 0 ? categories : HorticopiaTypeList());
                 BindList(cboSupplier, suppliers);
                 LoadResultColumns();
@@ -579,6 +576,15 @@ namespace SSLabel
             {
                 frmLabelingSettings dlg = new frmLabelingSettings(this, Utility);
                 dlg.ShowDialog(this);
+                // Under Mono a dialog that ends by Hide (Leader Settings, Label Attachments) leaves the panel and its owner disabled.
+                foreach (Form f in new Form[] { this, Owner })
+                {
+                    if (f != null)
+                    {
+                        f.Enabled = false;
+                        f.Enabled = true;
+                    }
+                }
                 // Leader Settings and Label Attachments hide the dialog without OK, so the changes are read either way.
                 frmLabelingSettings.UpdateParameters u = dlg.UpdateInformation;
                 if (u.MyPlantListLoc || u.LilyUrl)

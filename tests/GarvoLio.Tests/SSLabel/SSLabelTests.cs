@@ -72,6 +72,23 @@ namespace GarvoLio.Tests.SSLabel
         }
 
         [Fact]
+        public void Search_WithAPlantListThatCannotBeRead_AsksToConnect()
+        {
+            string file = Path.Combine(d.Folder, "broken.dpl");
+            File.WriteAllText(file, "not a plant list");
+            d.Run(() =>
+            {
+                d.Open(file);
+                Pump(() => d.Errors.Count > 0, 3000);
+                Assert.Null(d.Panel.Utility.plantData);
+                Search("");
+                Assert.Equal("You are not connected to a Plant List. Please click Settings to find or create one.",
+                    Get<DataGrid>(d.Panel, "ResultsGrid").CaptionText);
+            });
+            Assert.Single(d.Errors);
+        }
+
+        [Fact]
         public void Search_PlantListAndHotList_OneRowPerSize_ByNameAndFilters()
         {
             Run(() =>
@@ -101,6 +118,15 @@ namespace GarvoLio.Tests.SSLabel
                 Search("");
                 Assert.Null(grid.DataSource);
                 Assert.Equal("No plants were found that match the current criteria.", grid.CaptionText);
+
+                Call(d.Panel, "lnkClear_LinkClicked", null, null);
+                Get<IconCombo>(d.Panel, "cboZone").SelectedValue = 7.0;
+                Search("");
+                Assert.Equal(new[] { "Lavandula angustifolia" }, Rows.Select(r => r.BotanicalName));
+                Get<RadioButton>(d.Panel, "radSunset").Checked = true;
+                Get<ComboBox>(d.Panel, "cboSunsetZone").SelectedIndex = 14;
+                Search("");
+                Assert.Equal(new[] { "Iceberg rose" }, Rows.Select(r => r.CommonName));
 
                 Call(d.Panel, "lnkClear_LinkClicked", null, null);
                 Search("");
@@ -205,6 +231,12 @@ namespace GarvoLio.Tests.SSLabel
                 Call(d.Panel, "txtQty_KeyUp", null, new KeyEventArgs(Keys.Return));
                 Pump(() => d.Command.Placed.Count == 2);
                 Assert.Contains(" qty 30.4 measure 1 ", d.Command.Placed.Last());
+
+                // Auto Count: the host counts the labels placed for the current plant.
+                Get<ComboBox>(d.Panel, "cboTools").SelectedIndex = 6;
+                Get<Button>(d.Panel, "btnMeasure").PerformClick();
+                Assert.Equal("AutoCountClick()", d.Events("AutoCountClick").Single());
+                Assert.Equal("2", d.Panel.txtQty.Text);
             });
         }
 
@@ -251,14 +283,16 @@ namespace GarvoLio.Tests.SSLabel
         }
 
         [Fact]
-        public void Settings_ColumnsLeaderSettingsAndPanelBehaviour_SavedOnOk()
+        public void Settings_ColumnsLeaderSettingsAndPanelBehaviour_SavedOnOk_AndThePlantListReloaded()
         {
+            string file = d.PlantFile();
             Run(() =>
             {
-                d.Open(d.PlantFile());
+                d.Open(file);
                 WhenShown<frmLabelingSettings>(dlg => Get<Button>(dlg, "btnLeaderSettings").PerformClick());
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal("AttributesClick()", d.Events("AttributesClick").Single());
+                Assert.True(d.Panel.Enabled && d.Host.Enabled);
 
                 WhenShown<frmLabelingSettings>(dlg =>
                 {
@@ -272,6 +306,10 @@ namespace GarvoLio.Tests.SSLabel
                     Get<Button>(dlg, "btnColumnSettings").PerformClick();
                     Get<CheckBox>(dlg, "chkAutoMinimize").Checked = false;
                     Get<CheckBox>(dlg, "chkAutoRounding").Checked = false;
+                    // The plant list editor adds a plant meanwhile.
+                    PlantRepository editor = new PlantRepository();
+                    editor.OpenFile(file).Add(new Plant { BotanicalName = "Hosta plantaginea", CommonName = "August lily" });
+                    editor.SaveFile();
                     Get<Button>(dlg, "cmdOK").PerformClick();
                 });
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
@@ -281,6 +319,8 @@ namespace GarvoLio.Tests.SSLabel
                 Assert.Equal("Latin Name", columns[0].HeaderText);
                 Assert.Null(columns["Size"]);
                 Assert.Equal(0, d.Command.Panel.AutominimizeOn());
+                Search("hosta");
+                Assert.Equal("August lily", Rows.Single().CommonName);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
                     Assert.Equal(new object[] { 0, 0, 1 }, new[] { key.GetValue("AutoMinimize"), key.GetValue("AutoRound"), key.GetValue("AutoSetMode") });
                 ColumnSettings stored = new ColumnSettings();
