@@ -59,35 +59,33 @@ namespace GarvoLio.Tests.LegacyQm
         }
 
         [Fact]
-        public void StandInStopped_ListingAndConnectingReportTheFailure()
+        public void StandInStopped_DatabaseListReportsTheFailure()
         {
             q.Stop();
             try
             {
-                // Each failed connection takes SqlClient's 15 s connect timeout, so the dialog's two
-                // calls stand for Utility's too.
-                q.Use("GarvoLioQM");
-                var messages = new System.Collections.Generic.List<string>();
+                // The dialog's OK against an unreachable server is tested in Panels' own tests; here the listing.
+                string message = null;
+                int listed = -1;
                 bool stayedOpen = false;
                 frmConnection frm = new frmConnection();
                 WhenShown("frmConnection", f =>
                 {
                     Get<ComboBox>(f, "cboServer").Text = q.Server;
-                    foreach (string button in new[] { "btnRefresh", "btnOK" })
+                    WhenShown("MessageBoxForm", box =>
                     {
-                        WhenShown("MessageBoxForm", box =>
-                        {
-                            messages.Add(box.Text);
-                            box.Close();
-                        });
-                        Get<Button>(f, button).PerformClick();
-                    }
+                        message = box.Text;
+                        box.Close();
+                    });
+                    Get<Button>(f, "btnRefresh").PerformClick();
+                    listed = Get<ComboBox>(f, "cboDatabase").Items.Count;
                     stayedOpen = f.Visible;
                     Get<Button>(f, "btnCancel").PerformClick();
                 });
                 frm.Initialize(null);
 
-                Assert.Equal(new[] { "Database List", "Connection Failed" }, messages);
+                Assert.Equal("Database List", message);
+                Assert.Equal(0, listed);
                 Assert.True(stayedOpen);
                 Assert.Null(frm.DatabaseConnection);
             }
