@@ -1,8 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using GarvoLio.Tests.Panels;
 using LegacyQmServer;
 using Microsoft.Win32;
 
@@ -14,16 +14,12 @@ namespace GarvoLio.Tests.LegacyQm
     /// </summary>
     public sealed class LegacyQmServerFixture : IDisposable
     {
-        public const string DesignKey = @"SOFTWARE\GarvoLio\Design";
-        static readonly string[] Settings = { "Servername", "DBName", "PasswordType", "CustomPassword" };
-        readonly Dictionary<string, object> _saved = new Dictionary<string, object>();
+        public const string DesignKey = DesignSettings.Key;
+        readonly DesignSettings _saved = new DesignSettings();
         TdsServer _server;
 
         public LegacyQmServerFixture()
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DesignKey))
-                foreach (string name in Settings)
-                    _saved[name] = key.GetValue(name);
             Start();
         }
 
@@ -72,12 +68,7 @@ namespace GarvoLio.Tests.LegacyQm
         public void Dispose()
         {
             _server.Dispose();
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(DesignKey))
-                foreach (KeyValuePair<string, object> v in _saved)
-                {
-                    if (v.Value == null) key.DeleteValue(v.Key, false);
-                    else key.SetValue(v.Key, v.Value);
-                }
+            _saved.Dispose();
         }
     }
 }
