@@ -94,8 +94,7 @@ namespace LegacyQmServer
                     Send(stream, Reply, spid, w.ToArray());
                 }
             }
-            catch (IOException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception) { } // the peer or Dispose closed the connection
             finally
             {
                 lock (_clients) _clients.Remove(client);
