@@ -10,6 +10,8 @@ mono stubs/OpdService/$bin/OpdService.exe &
 services="$!"
 mono stubs/LegacyQmServer/$bin/LegacyQmServer.exe &
 services="$services $!"
+mono stubs/LilyService/$bin/LilyService.exe &
+services="$services $!"
 trap 'kill $services' EXIT
 sleep 2
 if [ -n "${DISPLAY:-}" ]; then
