@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using GarvoLio.Tests.Panels;
 using LegacyQmServer;
 using Microsoft.Win32;
@@ -47,22 +45,6 @@ namespace GarvoLio.Tests.LegacyQm
                 key.DeleteValue("PasswordType", false);
                 key.DeleteValue("CustomPassword", false);
             }
-        }
-
-        /// <summary>Acts on the next shown form of this type name from inside the modal loop that shows it.</summary>
-        public static void WhenShown(string typeName, Action<Form> act)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
         }
 
         public void Dispose()

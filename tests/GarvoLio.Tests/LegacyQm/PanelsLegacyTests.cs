@@ -1,12 +1,11 @@
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Panels;
 using Xunit;
-using static GarvoLio.Tests.LegacyQm.LegacyQmServerFixture;
+using static GarvoLio.Tests.DesignLabeling.PanelDriver;
 
 namespace GarvoLio.Tests.LegacyQm
 {
@@ -18,11 +17,6 @@ namespace GarvoLio.Tests.LegacyQm
         public PanelsLegacyTests(LegacyQmServerFixture fixture)
         {
             q = fixture;
-        }
-
-        static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
         [Fact]
@@ -46,7 +40,7 @@ namespace GarvoLio.Tests.LegacyQm
             Assert.Equal(new[] { "Estimates [2011]", "GarvoLioQM", "QM Archive 2009" }, listed);
             Assert.Equal(DialogResult.OK, frm.DialogResult);
             Assert.Equal("QM Archive 2009", frm.DatabaseConnection.Database);
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(DesignKey))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(LegacyQmServerFixture.DesignKey))
             {
                 Assert.Equal(q.Server, key.GetValue("Servername"));
                 Assert.Equal("QM Archive 2009", key.GetValue("DBName"));
