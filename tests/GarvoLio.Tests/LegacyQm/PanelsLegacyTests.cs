@@ -9,6 +9,8 @@ using static GarvoLio.Tests.DesignLabeling.PanelDriver;
 
 namespace GarvoLio.Tests.LegacyQm
 {
+    using Utility = global::Panels.Utility;
+
     /// <summary>Panels' database connection dialog and Utility against the legacy Q/M SQL Server stand-in.</summary>
     public class PanelsLegacyTests : IClassFixture<LegacyQmServerFixture>
     {
