@@ -473,8 +473,8 @@ namespace SSLabel
         #region Adding to the local plant list
         private void ctxGrid_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            bool canAdd = Utility.MyPlantsLoc == Constants.PlantSearchType.OnlineDatabase && Utility.plantData != null
-                && Utility.plantData.PlantList != null && _currentPlant != null;
+            // Any result, online, website or local, can go to the local plant list while one is loaded.
+            bool canAdd = Utility.plantData != null && Utility.plantData.PlantList != null && _currentPlant != null;
             mnuAddToPlantList.Enabled = canAdd;
             mnuAddToHotList.Enabled = canAdd;
         }

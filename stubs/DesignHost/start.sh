@@ -8,6 +8,8 @@ dotnet build GarvoLio.sln -nologo -v q
 bin=bin/Debug/net48
 mono stubs/OpdService/$bin/OpdService.exe &
 services="$!"
+mono stubs/LilyService/$bin/LilyService.exe &
+services="$services $!"
 trap 'kill $services' EXIT
 sleep 2
 if [ -n "${DISPLAY:-}" ]; then

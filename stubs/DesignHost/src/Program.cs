@@ -10,6 +10,9 @@ namespace DesignHost
         public static void Main()
         {
             HostRegistry.Seed();
+            // The CAD program is a native host: its UI thread has no .NET synchronization context. With
+            // WinForms' one installed, Mono's WCF client intermittently waits a full minute on a call made there.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.Run(new MainForm());
         }

@@ -38,7 +38,12 @@ namespace GarvoLio.Tests.SSLabel
                 _savedKey = key?.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(EditorKey))
                 _savedFile = key?.GetValue("LastOpenedFilePath");
-            Thread ui = new Thread(() => { foreach (Action a in _queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            Thread ui = new Thread(() =>
+            {
+                // No WinForms synchronization context on the host's UI thread, as in DesignHost's Main.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                foreach (Action a in _queue.GetConsumingEnumerable()) a();
+            }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
         }
@@ -88,6 +93,25 @@ namespace GarvoLio.Tests.SSLabel
             WatchErrors();
             Command.Open();
             Pump(() => Panel.Visible);
+        }
+
+        public List<PlantSearchResult> Rows => Get<DataGrid>(Panel, "ResultsGrid").DataSource as List<PlantSearchResult>;
+
+        /// <summary>Searches by name with the search type at that position of the Search list.</summary>
+        public void Search(string name, int searchType = 0)
+        {
+            Get<IconCombo>(Panel, "cboSearchType").SelectedIndex = searchType;
+            Get<TextBox>(Panel, "txtName").Text = name;
+            Get<Button>(Panel, "btnSearch").PerformClick();
+        }
+
+        /// <summary>Picks a result row as a click on it does.</summary>
+        public void Pick(int row)
+        {
+            DataGrid grid = Get<DataGrid>(Panel, "ResultsGrid");
+            if (grid.CurrentCell.RowNumber == row && grid.CurrentCell.ColumnNumber == 1)
+                grid.CurrentCell = new DataGridCell(row, 0);
+            grid.CurrentCell = new DataGridCell(row, 1);
         }
 
         /// <summary>

@@ -27,22 +27,11 @@ namespace GarvoLio.Tests.SSLabel
             Assert.Empty(d.Errors);
         }
 
-        private List<PlantSearchResult> Rows => Get<DataGrid>(d.Panel, "ResultsGrid").DataSource as List<PlantSearchResult>;
+        private List<PlantSearchResult> Rows => d.Rows;
 
-        private void Search(string name, int searchType = 0)
-        {
-            Get<IconCombo>(d.Panel, "cboSearchType").SelectedIndex = searchType;
-            Get<TextBox>(d.Panel, "txtName").Text = name;
-            Get<Button>(d.Panel, "btnSearch").PerformClick();
-        }
+        private void Search(string name, int searchType = 0) => d.Search(name, searchType);
 
-        private void Pick(int row)
-        {
-            DataGrid grid = Get<DataGrid>(d.Panel, "ResultsGrid");
-            if (grid.CurrentCell.RowNumber == row && grid.CurrentCell.ColumnNumber == 1)
-                grid.CurrentCell = new DataGridCell(row, 0);
-            grid.CurrentCell = new DataGridCell(row, 1);
-        }
+        private void Pick(int row) => d.Pick(row);
 
         [Fact]
         public void OpenPanel_CreatesMyPlantListAndSendsTheStartupEvents()
