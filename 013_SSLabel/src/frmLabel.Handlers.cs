@@ -308,12 +308,17 @@ namespace SSLabel
         {
             try
             {
-                // The context menu acts on the row under the pointer.
-                if (e.Button == MouseButtons.Right)
+                DataGrid.HitTestInfo h = ResultsGrid.HitTest(e.X, e.Y);
+                if (h.Row >= 0 && h.Column >= 0)
                 {
-                    DataGrid.HitTestInfo h = ResultsGrid.HitTest(e.X, e.Y);
-                    if (h.Row >= 0)
-                        ResultsGrid.CurrentRowIndex = h.Row;
+                    // The context menu acts on the row under the pointer.
+                    if (e.Button == MouseButtons.Right)
+                        ResultsGrid.CurrentCell = new DataGridCell(h.Row, h.Column);
+                    // A click on the current cell changes no cell, so a row not picked yet (the first one
+                    // after a search) is picked here.
+                    DataGridCell c = ResultsGrid.CurrentCell;
+                    if (c.RowNumber == h.Row && c.ColumnNumber == h.Column && h.Row != SelItemIndex)
+                        ResultsGrid_CurrentCellChanged(sender, EventArgs.Empty);
                 }
             }
             catch (Exception ex)

@@ -125,15 +125,18 @@ namespace GarvoLio.Tests.SSLabel
                 Assert.Equal("Lavandula angustifolia", d.Rows.Single().BotanicalName);
                 Select(Get<ComboBox>(d.Panel, "cboPlantType"), "Any");
                 Select(Get<ComboBox>(d.Panel, "cboSupplier"), "Valley Landscape Depot");
-                d.Search("");
-                Assert.Equal("Quercus rubra|2\" cal.|2|215.00|1", string.Join("|", d.Rows.Where(r => r.CommonName == "Northern Red Oak")
-                    .Select(r => string.Join("|", r.BotanicalName, r.Size, r.Supplier, r.Price, r.CustomCategory))));
+                d.Search("r");
+                Assert.Equal(new[] { "Acer rubrum|2\" cal.|2|189.00|1", "Quercus rubra|2\" cal.|2|215.00|1" },
+                    d.Rows.Select(r => string.Join("|", r.BotanicalName, r.Size, r.Supplier, r.Price, r.CustomCategory)));
 
-                d.Pick(1);
+                // A click on the first row, current but not picked yet, picks it.
+                DataGrid grid = Get<DataGrid>(d.Panel, "ResultsGrid");
+                System.Drawing.Rectangle cell = grid.GetCellBounds(0, 0);
+                Call(d.Panel, "ResultsGrid_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
                 Assert.Equal("Valley Landscape Depot", Get<ListBox>(d.Panel, "lstProperties").Items.Cast<PropertyListItem>()
                     .Single(i => i.DisplayName == "Supplier").DisplayValue);
-                Assert.StartsWith("ItemSelected(HorticopiaId=QUE-RUB; LocalId=L-1002; CommonName=Northern Red Oak;", d.Events("ItemSelected").Last());
-                Assert.EndsWith("Size=2\" cal.; KeyCode=Qr; Price=215.00; KitID=)", d.Events("ItemSelected").Last());
+                Assert.StartsWith("ItemSelected(HorticopiaId=ACE-RUB; LocalId=L-1001; CommonName=Red Maple;", d.Events("ItemSelected").Single());
+                Assert.EndsWith("Size=2\" cal.; KeyCode=Ar; Price=189.00; KitID=)", d.Events("ItemSelected").Single());
                 Call(d.Panel, "ctxGrid_Opening", null, new CancelEventArgs());
                 Assert.True(Get<ToolStripMenuItem>(d.Panel, "mnuAddToPlantList").Enabled);
                 Call(d.Panel, "mnuAddToPlantList_Click", null, EventArgs.Empty);
@@ -147,9 +150,8 @@ namespace GarvoLio.Tests.SSLabel
                 });
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal("My Plant List", Get<IconCombo>(d.Panel, "cboSearchType").Items[0]);
-                d.Search("quercus");
-                Assert.Equal("2\" cal.", d.Rows.Single().Size);
-                Assert.Equal(215m, d.Rows.Single().Price);
+                d.Search("acer");
+                Assert.Equal(189m, d.Rows.Single(r => r.Size == "2\" cal.").Price);
             });
         }
 
