@@ -204,6 +204,9 @@ namespace GarvoLio.Tests.ImageInserter
             Exception error = null;
             var thread = new Thread(() =>
             {
+                // The CAD program is a native host: its UI thread has no .NET synchronization context. With
+                // WinForms' one installed here, Mono's WCF client intermittently waits a full minute.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 int next = 0;
                 DateTime deadline = DateTime.Now.AddSeconds(40);
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
