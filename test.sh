@@ -5,6 +5,8 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all LANG=en_US.UTF-8
+# Mono's file dialogs start in the Desktop folder and refuse every file while it is missing.
+mkdir -p "$HOME/Desktop"
 dotnet build GarvoLio.sln -c Debug -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"

@@ -4,6 +4,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/../.."
 export MONO_IOMAP=all LANG=en_US.UTF-8
+# Mono's file dialogs start in the Desktop folder and refuse every file while it is missing.
+mkdir -p "$HOME/Desktop"
 dotnet build GarvoLio.sln -nologo -v q
 bin=bin/Debug/net48
 mono stubs/OpdService/$bin/OpdService.exe &
