@@ -55,6 +55,7 @@ namespace GarvoLio.Logging
         public static void SetLoggingToAll()
         {
             _logger = LogManager.GetLogger("GarvoLio.PlantListEditor.All");
+            _logger.Logger.Repository.Threshold = log4net.Core.Level.All;
         }
 
         /// <summary>
@@ -63,6 +64,7 @@ namespace GarvoLio.Logging
         public static void SetLoggingToError()
         {
             _logger = LogManager.GetLogger("GarvoLio.PlantListEditor.Error");
+            _logger.Logger.Repository.Threshold = log4net.Core.Level.All;
         }
 
         /// <summary>
@@ -70,8 +72,6 @@ namespace GarvoLio.Logging
         /// </summary>
         public static void TurnLoggingOff()
         {
-            // The threshold belongs to the whole repository, and neither SetLogging method changes
-            // it back.
             Logger.Log.Logger.Repository.Threshold = log4net.Core.Level.Off;
         }
 

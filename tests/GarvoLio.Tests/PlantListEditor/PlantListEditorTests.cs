@@ -202,25 +202,45 @@ namespace GarvoLio.Tests.PlantListEditor
     public class LoggerTests
     {
         [Fact]
-        public void About_switches_the_log_level_and_finds_the_log_file()
+        public void About_switches_the_log_level_on_again_after_off_and_finds_the_log_file()
         {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GarvoLio");
+            Assert.Equal(Path.Combine(folder, "GarvoLio.Tests.log"), Path.GetFullPath(Logger.LogFile));
             try
             {
-                Logger.SetLoggingToAll();
-                Assert.Equal("ALL", Logger.CurrentLoggerName);
-                Logger.SetLoggingToError();
-                Assert.Equal("ERROR", Logger.CurrentLoggerName);
                 Logger.TurnLoggingOff();
                 Assert.Equal("OFF", Logger.CurrentLoggerName);
+                Logger.Log.Error(Line("while off"));
+                Assert.DoesNotContain(Line("while off"), ReadLog());
 
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GarvoLio");
-                Assert.Equal(Path.Combine(folder, "GarvoLio.Tests.log"), Path.GetFullPath(Logger.LogFile));
+                Logger.SetLoggingToAll();
+                Assert.Equal("ALL", Logger.CurrentLoggerName);
+                Logger.Log.Debug(Line("all"));
+                Assert.Contains(Line("all"), ReadLog());
+
+                Logger.TurnLoggingOff();
+                Logger.SetLoggingToError();
+                Assert.Equal("ERROR", Logger.CurrentLoggerName);
+                Logger.Log.Debug(Line("debug under errors only"));
+                Logger.Log.Error(Line("errors only"));
+                string log = ReadLog();
+                Assert.Contains(Line("errors only"), log);
+                Assert.DoesNotContain(Line("debug under errors only"), log);
             }
             finally
             {
-                Logger.Log.Logger.Repository.Threshold = log4net.Core.Level.All;
                 Logger.SetLoggingToError();
             }
+        }
+
+        private readonly string run = Guid.NewGuid().ToString("N");
+
+        private string Line(string what) { return what + " " + run; }
+
+        private static string ReadLog()
+        {
+            using (var reader = new StreamReader(new FileStream(Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
         }
     }
 }
