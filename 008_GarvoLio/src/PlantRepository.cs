@@ -25,10 +25,8 @@ namespace GarvoLio
       if (String.IsNullOrEmpty(path))
         throw new ArgumentNullException("path");
 
-      // The path is stored before loading, so a failed load still leaves FilePath pointing at the
-      // new file.
-      _filePath = path;
       _plantList = PlantListLoader.Load(path);
+      _filePath = path;
       
       return PlantList;
     }
@@ -43,11 +41,9 @@ namespace GarvoLio
       if (plants == null) throw new ArgumentNullException("plants");
       if (String.IsNullOrEmpty(path)) throw new ArgumentNullException("path");
 
-      // Path and list are adopted before writing, so if Save throws, the repository already refers
-      // to the new target.
+      PlantListLoader.Save(plants, path);
       _filePath = path;
       _plantList = plants;
-      PlantListLoader.Save(plants, path);
       return PlantList;
     }
 

@@ -159,19 +159,31 @@ namespace GarvoLio.Tests.PlantLists
         }
 
         [Fact]
-        public void CompressedFileWithoutAPlantListShowsTheInvalidFileMessage()
+        public void FailedOpenOfAFileWithoutAPlantListOrFailedSaveLeavesLaterSavesOnTheOpenList()
         {
+            string listPath = PathOf("list.dpl");
+            PlantListLoader.Save(ListOf(NewPlant("Quercus alba", "White Oak")), listPath);
+            FakeEditor view = new FakeEditor { LastOpenedFilePath = listPath };
+            EditorController controller = new EditorController(view, new PlantRepository());
+            controller.Open();
+
             string path = PathOf("notalist.dpl");
             using (GZipStream zip = new GZipStream(File.Create(path), CompressionMode.Compress))
             {
                 byte[] text = Encoding.UTF8.GetBytes("<Something>else</Something>");
                 zip.Write(text, 0, text.Length);
             }
+            byte[] notAList = File.ReadAllBytes(path);
 
-            FakeEditor view = new FakeEditor { LastOpenedFilePath = path };
-            new EditorController(view, new PlantRepository()).Open();
-
+            view.LastOpenedFilePath = path;
+            controller.Open();
             Assert.Equal(new[] { "The file '" + path + "' is not a valid plant list." }, view.Messages);
+            Assert.Throws<DirectoryNotFoundException>(() => controller.Save(PathOf(Path.Combine("missing", "list.dpl"))));
+
+            view.DataContext.Items.Single().CommonName = "Changed Oak";
+            controller.Save();
+            Assert.Equal("Changed Oak", PlantListLoader.Load(listPath).Items.Single().CommonName);
+            Assert.Equal(notAList, File.ReadAllBytes(path));
         }
 
         [Fact]
