@@ -46,7 +46,7 @@ namespace GarvoLio.AmyuniMaintenance {
 						if(ignoreVersion || ApplicationDetector.DesignVersionIsSupported()) {
 							Installer.Install();
 						} else {
-							MessageBox.Show(@"The version of GarvoLio Design installed is not compatible with the PDF Maintenance tool.", @"Incompatible version", MessageBoxButton.OK, MessageBoxImage.Error, MessageBoxResult.OK);
+							Logger.InfoFormat("Design Version is supported: {0}\n", false);
 						}
 					} finally {
 						// The finally makes sure the windowless silent run exits even when Install
