@@ -71,7 +71,13 @@ namespace GarvoLio.AmyuniMaintenance
             try
             {
                 Logging.Logger.Debug("Starting OpenPrinter");
-                if (NativeMethods.OpenPrinter(PRINTER_NAME, out pPrinter, IntPtr.Zero))
+                var defaults = new NativeMethods.PRINTER_DEFAULTS
+                {
+                    pDatatype = null,
+                    pDevMode = IntPtr.Zero,
+                    DesiredAccess = NativeMethods.PRINTER_ALL_ACCESS
+                };
+                if (NativeMethods.OpenPrinterWithDefaults(PRINTER_NAME, out pPrinter, ref defaults))
                 {
                     Logging.Logger.DebugFormat("OpenPrinter returned true. Printer handle: {0}", pPrinter);
                     if (pPrinter != IntPtr.Zero)

@@ -11,6 +11,8 @@ namespace GarvoLio.AmyuniMaintenance
         internal const int ERROR_INSUFFICIENT_BUFFER = 122;
         internal const uint PRINTER_ACCESS_ADMINISTER = 0x4;
         internal const uint PRINTER_ACCESS_USE = 0x8;
+        // STANDARD_RIGHTS_REQUIRED (which holds DELETE) | PRINTER_ACCESS_ADMINISTER | PRINTER_ACCESS_USE.
+        internal const uint PRINTER_ALL_ACCESS = 0xF000C;
 
         [StructLayout(LayoutKind.Sequential)]
         internal struct SIZE { public int width; public int height; }
