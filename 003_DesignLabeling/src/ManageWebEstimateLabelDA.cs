@@ -317,7 +317,21 @@ namespace DesignLabeling
 			// leaves managed objects alone.
 			if (disposing)
 			{
-				WCFClient.Close();
+				try
+				{
+					if (WCFClient.State == CommunicationState.Faulted)
+						WCFClient.Abort();
+					else
+						WCFClient.Close();
+				}
+				catch (CommunicationException)
+				{
+					WCFClient.Abort();
+				}
+				catch (TimeoutException)
+				{
+					WCFClient.Abort();
+				}
 			}
 		}
 
