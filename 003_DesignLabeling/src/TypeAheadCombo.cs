@@ -112,11 +112,7 @@ namespace DesignLabeling
             }
             else
             {
-                if (sSearchString.Length < value.Length)
-                    sSearchString = sSearchString + value;
-                else
-                    sSearchString = value;
-
+                sSearchString = value;
                 return sSearchString;
             }
         }
