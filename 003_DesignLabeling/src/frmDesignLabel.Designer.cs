@@ -1355,14 +1355,14 @@ namespace DesignLabeling
             this.lstEstMiscItemResults.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.lstEstMiscItemResults.DisplayMember = "UniqueId";
+            this.lstEstMiscItemResults.DisplayMember = "Description";
             this.lstEstMiscItemResults.FormattingEnabled = true;
             this.lstEstMiscItemResults.ItemHeight = 15;
             this.lstEstMiscItemResults.Location = new System.Drawing.Point(3, 67);
             this.lstEstMiscItemResults.Name = "lstEstMiscItemResults";
             this.lstEstMiscItemResults.Size = new System.Drawing.Size(536, 229);
             this.lstEstMiscItemResults.TabIndex = 25;
-            this.lstEstMiscItemResults.ValueMember = "Description";
+            this.lstEstMiscItemResults.ValueMember = "UniqueId";
             this.lstEstMiscItemResults.SelectedIndexChanged += new System.EventHandler(this.lstEstLEResults_SelectedIndexChanged);
             // 
             // toolStrip1
