@@ -1402,6 +1402,7 @@ namespace DesignLabeling
                             selected.KitName = "";
                             selected.LinkSrc = 0;
                             RenderLinkDetails(selected);
+                            clsUtil.SaveMaterialFile();
                             // The host receives the item with its link cleared.
                             lstDesignLabels_SelectedIndexChanged(this, new EventArgs());
                         }
@@ -2920,16 +2921,17 @@ namespace DesignLabeling
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        DSErrorHandler.ErrorHandler.HandleError(ex);
                     }
                     finally
                     {
                         // This runs on every exit from the try, including the early return and
-                        // swallowed exceptions, so the estimating tabs always reopen on the first
-                        // page.
+                        // reported exceptions, so the estimating tabs always reopen on the first
+                        // page and searches work again.
                         this.tabEstimatingLabels.SelectedIndex = 0;
+                        this._loading = false;
                         EndStatus();
                     }
                     break;

@@ -209,14 +209,17 @@ namespace GarvoLio.Tests.DesignLabeling
                 Get<Button>(d.Panel, "btnChangeLink").PerformClick();
                 string[] item = d.LastItem();
                 Assert.Equal(new[] { "Patio Pavers", "3", "6b1f3c2a-1d41-4d8e-9a51-0a7d2e3f1001", "9c2e4d3b-2e52-4f9f-8b62-1b8e3f4a2001" }, item.Skip(1).Take(4));
+                MaterialListItem linked = MaterialListLoader.Load(file).Items.Single(i => i.Text == "Patio Pavers");
+                Assert.Equal("Paver Patio", linked.KitName);
+                Assert.Equal(1, linked.LinkSrc);
 
                 Answer("Yes");
                 Get<Button>(d.Panel, "btnClearLink").PerformClick();
                 Assert.Equal(new[] { "0", "0", "0" }, d.LastItem().Skip(2).Take(3));
             });
-            MaterialListItem linked = MaterialListLoader.Load(file).Items.Single(i => i.Text == "Patio Pavers");
-            Assert.Equal("Paver Patio", linked.KitName);
-            Assert.Equal(1, linked.LinkSrc);
+            MaterialListItem cleared = MaterialListLoader.Load(file).Items.Single(i => i.Text == "Patio Pavers");
+            Assert.Equal("", cleared.KitName);
+            Assert.Equal(0, cleared.LinkSrc);
         }
 
         [Fact]
