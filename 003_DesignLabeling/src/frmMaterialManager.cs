@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -230,7 +231,7 @@ namespace DesignLabeling {
                     // decimal.Parse rejects ends in the catch, and the new item is not rendered.
                     if ((_currentItem != null && IsCurrentDirty == true)) {
                         _currentItem.Text = txtText.Text.Trim();
-                        _currentItem.Price = decimal.Parse(txtPrice.Text.Replace("$", ""));
+                        _currentItem.Price = decimal.Parse(txtPrice.Text.Replace("$", ""), NumberStyles.Currency, CultureInfo.CurrentCulture);
                         _currentItem.MeasurementType = cboUnits.SelectedIndex;
                         IsCurrentDirty = false;
                     }
@@ -255,7 +256,7 @@ namespace DesignLabeling {
             try {
                 if (_currentItem != null) {
                     _currentItem.Text = txtText.Text.Trim();
-                    _currentItem.Price = decimal.Parse(txtPrice.Text.Replace("$", ""));
+                    _currentItem.Price = decimal.Parse(txtPrice.Text.Replace("$", ""), NumberStyles.Currency, CultureInfo.CurrentCulture);
                     _currentItem.MeasurementType = cboUnits.SelectedIndex;
                     IsCurrentDirty = false;
                 }
@@ -408,7 +409,7 @@ namespace DesignLabeling {
                 decimal res = 0.0M;
                 // Unparseable input becomes "$0.00". Valid input is reformatted, so "12.5" becomes
                 // "$12.50" under en-US.
-                if (!decimal.TryParse(txtPrice.Text.Replace("$", ""), out res)) {
+                if (!decimal.TryParse(txtPrice.Text.Replace("$", ""), NumberStyles.Currency, CultureInfo.CurrentCulture, out res)) {
                     txtPrice.Text = "$0.00";
                 } else {
                     txtPrice.Text = string.Format("{0:C}", res);
@@ -434,6 +435,7 @@ namespace DesignLabeling {
                 // Closing by other means saves only when the shown item has uncommitted field or
                 // link changes.
                 if (IsCurrentDirty) {
+                    SaveCurrentItem();
                     _clsUtil.SaveMaterialFile();
                 }
             } catch (Exception ex) {

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DesignLabeling;
 using Microsoft.Win32;
@@ -183,7 +185,29 @@ namespace GarvoLio.Tests.DesignLabeling
 
                 var labels = Get<ListBox>(d.Panel, "lstDesignLabels").Items.Cast<MaterialListItem>().Select(i => i.Text);
                 Assert.Equal(new[] { "Brick Edging", "Patio Pavers", "Stone Wall" }, labels);
+
+                // The window's own close button keeps an edit, also where the price box shows a currency other than "$".
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    WhenShown("frmMaterialManager", m =>
+                    {
+                        ListBox items = Get<ListBox>(m, "lstMaterials");
+                        items.SelectedIndex = items.Items.IndexOf(items.Items.Cast<MaterialListItem>().Single(i => i.Text == "Brick Edging"));
+                        Get<ComboBox>(m, "cboUnits").SelectedIndex = 1;
+                        m.Close();
+                    });
+                    Get<ToolStripButton>(d.Panel, "tsbtnPlantListEditor").PerformClick();
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
+            MaterialListItem edging = MaterialListLoader.Load(file).Items.Single(i => i.Text == "Brick Edging");
+            Assert.Equal(1, edging.MeasurementType);
+            Assert.Equal(3.5M, edging.Price);
             MaterialListItem wall = MaterialListLoader.Load(file).Items.Single(i => i.Text == "Stone Wall");
             Assert.Equal(45.50M, wall.Price);
             Assert.Equal(2, wall.MeasurementType);
