@@ -61,7 +61,10 @@ namespace Panels {
 
             // Every mode signs in as sa; the modes differ only in the password. Pooling is off so
             // each call opens a fresh connection.
-            string connString = string.Format(cc, "pooling=false;user id=sa;password={0};data source={1};persist security info=False;initial catalog=master;", pwd, server);
+            SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder("pooling=false;user id=sa;persist security info=False;initial catalog=master;");
+            csb.Password = pwd ?? string.Empty;
+            csb.DataSource = server ?? string.Empty;
+            string connString = csb.ConnectionString;
 
             SqlConnection conn = new SqlConnection(connString);
             List<string> dbs = new List<string>();

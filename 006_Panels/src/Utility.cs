@@ -55,8 +55,11 @@ namespace Panels {
                     break;
             }
 
-            string connString = string.Format(cc, "pooling=false;user id=sa;password={0};data source={1};persist security info=False;initial catalog={2};", pwd, server, database);
-            SqlConnection conn = new SqlConnection(connString);
+            SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder("pooling=false;user id=sa;persist security info=False;");
+            csb.Password = pwd ?? string.Empty;
+            csb.DataSource = server;
+            csb.InitialCatalog = database;
+            SqlConnection conn = new SqlConnection(csb.ConnectionString);
             conn.Open();
             conn.Close();
             return conn;

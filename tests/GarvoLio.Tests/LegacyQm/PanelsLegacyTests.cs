@@ -55,6 +55,23 @@ namespace GarvoLio.Tests.LegacyQm
         }
 
         [Fact]
+        public void CustomPasswordWithASemicolonAndQuotes_ListsAndConnects()
+        {
+            const string password = "pa;ss'w\"ord";
+            Assert.Equal(new[] { "Estimates [2011]", "GarvoLioQM", "QM Archive 2009" }, DatabaseEnumerator.GetDatabases(q.Server, 2, password));
+
+            q.Use("GarvoLioQM");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LegacyQmServerFixture.DesignKey))
+            {
+                key.SetValue("PasswordType", 2, RegistryValueKind.DWord);
+                key.SetValue("CustomPassword", password);
+            }
+            SqlConnection conn = null;
+            Assert.True(new Utility().InitializeDatabaseConnection(ref conn));
+            Assert.Equal("GarvoLioQM", conn.Database);
+        }
+
+        [Fact]
         public void StandInStopped_DatabaseListReportsTheFailure()
         {
             q.Stop();
