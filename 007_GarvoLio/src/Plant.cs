@@ -206,6 +206,10 @@ namespace GarvoLio
             clone.HorticopiaId = this.HorticopiaId;
             clone.CommonName = this.CommonName;
             clone.BotanicalName = this.BotanicalName;
+            // The editor edits KeyCode.Code in place, so the clone gets its own KeyCode.
+            clone.KeyCode = new KeyCode(this.KeyCode.Code) { IsManuallyAltered = this.KeyCode.IsManuallyAltered };
+            clone.CustomPicture = this.CustomPicture;
+            clone.UseCustomPicture = this.UseCustomPicture;
 
             clone.UsdaHardinessZone1 = this.UsdaHardinessZone1;
             clone.UsdaHardinessZone2 = this.UsdaHardinessZone2;

@@ -201,10 +201,18 @@ namespace GarvoLio.Tests.PlantLists
             added.BotanicalName = "Acer rubrum";
             added.CommonName = "Red Maple";
             added.Sizes.Add(new PlantSize { Size = "5 gal", IsHotListItem = true });
+            added.KeyCode.Code = "RM";
+            added.CustomPicture = "red maple.jpg";
+            added.UseCustomPicture = true;
             Assert.Equal(2, view.Shown.Count);
 
             Plant copy = controller.DuplicatePlant(added);
             Assert.NotEqual(added.Id, copy.Id);
+            Assert.Equal("RM", copy.KeyCode.Code);
+            Assert.Equal("red maple.jpg", copy.CustomPicture);
+            Assert.True(copy.UseCustomPicture);
+            copy.KeyCode.Code = "AR";
+            Assert.Equal("RM", added.KeyCode.Code);
             Assert.False(copy.Sizes.Single().IsHotListItem);
             Assert.True(added.Sizes.Single().IsHotListItem);
             Assert.Equal(3, view.Shown.Count);
