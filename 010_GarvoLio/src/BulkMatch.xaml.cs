@@ -534,7 +534,7 @@ namespace GarvoLio
                     if (validcomponents[2].Length == 0)
                     {
                         //did not find a cultivar, the 2nd part of the botanical name is the epithet
-                        validcomponents[2] = components[1];
+                        validcomponents[1] = components[1];
                     }
 
                     validcomponents[0] = components[0];
