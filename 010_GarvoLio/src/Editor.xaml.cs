@@ -931,10 +931,10 @@ namespace GarvoLio
                 Cursor = Cursors.Wait;
 
                 Logger.Log.Debug("Window Closing.");
-                // This only looks at what the ListBox shows. ShowList sets ItemsSource to null
-                // when a list or search result is empty, so Count is then 0 and closing neither
-                // unlocks nor saves. Unlock runs before Save.
-                if (lstPlants.Items.Count > 0)
+                // Only a list given to the window (its DataContext) is unlocked and saved, never one
+                // left at the lock prompt. Its whole plant list counts, not what the ListBox
+                // shows, so an empty search result still unlocks and saves. Unlock runs before Save.
+                if (DataContext != null && Controller.DataSource.Plants.Count > 0)
                 {
                     Logger.Log.Debug("Plants found in the list. Unlock & close.");
                     Logger.Log.Debug("Unlocking plant list");
