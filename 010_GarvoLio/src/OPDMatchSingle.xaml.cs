@@ -133,11 +133,11 @@ namespace GarvoLio
                 case 1: //genus only
                     results[0] = s[0];
                         break;
-                // With two words the second word is stored as the cultivar and the species stays
-                // empty.
+                // With two words the second word is stored as the species unless a quoted
+                // cultivar was found.
                 case 2: //genus and species only
                     if (results[2].Length == 0)
-                        results[2] = s[1];
+                        results[1] = s[1];
                     results[0] = s[0];
                     break;
                 default: //3 or more words -- genus, species, and cultivar
@@ -168,6 +168,7 @@ namespace GarvoLio
                     this.panelSearching.Visibility = System.Windows.Visibility.Collapsed;
                     cmdOK.IsEnabled = (lstMatches.SelectedIndex == -1) ? false : true;
                     cmdCancel.IsEnabled = true;
+                    _bInitial = false;
 
                     this.txtTitle.Text = "Search for a match manually";
 
@@ -290,6 +291,7 @@ namespace GarvoLio
                         cmdOK.IsEnabled = (lstMatches.SelectedIndex == -1) ? false : true;
                         cmdCancel.IsEnabled = true;
                         _sbProgress.Stop(this);
+                        return;
                     }
                     //cannot use inherited exceptions here or it cannot cast properly in code to find the error.  We must
                     //use the actual exceptions themselves inline
@@ -471,6 +473,7 @@ namespace GarvoLio
                         cmdOK.IsEnabled = (lstMatches.SelectedIndex == -1) ? false : true;
                         cmdCancel.IsEnabled = true;
                         _sbProgress.Stop(this);
+                        return;
                     }
                     //cannot use inherited exceptions here or it cannot cast properly in code to find the error.  We must
                     //use the actual exceptions themselves inline
