@@ -51,7 +51,7 @@ namespace GarvoLio
 		{
 			var o = lstSizes.SelectedItem as PlantSize;
 			Logger.Log.DebugFormat( cc, "lstSizes mouse double-clicked: removing size '{0}'.", o );
-			if ( o != null ) {
+			if ( o != null && Plant != null ) {
 				Plant.Sizes.Remove( o );
 			}
 		}
@@ -66,7 +66,7 @@ namespace GarvoLio
 		private void btnAddNewSize_Click( object sender, RoutedEventArgs e )
 		{
 			// Empty text adds nothing.
-			if ( txtNewSize.Text.Length > 0 ) {
+			if ( txtNewSize.Text.Length > 0 && Plant != null ) {
 				Logger.Log.DebugFormat( cc, "btnAddNewSize clicked: adding new Plant Size '{0}'.", txtNewSize.Text );
 
 				// A lone placeholder ("None", price 0, no SKU) is swapped out for the first real
@@ -101,7 +101,9 @@ namespace GarvoLio
 		{
 			var o = ( sender as Button ).DataContext as PlantSize;
 			Logger.Log.DebugFormat( cc, "btnDeleteSize clicked: removing size '{0}'.", o );
-			Plant.Sizes.Remove( o );
+			if ( Plant != null ) {
+				Plant.Sizes.Remove( o );
+			}
 		}
 
 		/// <summary>
