@@ -169,8 +169,9 @@ namespace SSLabel
 					}
 					else
 					{
-						// If the dialog is cancelled, this return leaves _plantDataUpdating set to
-						// true.
+						// If the dialog is cancelled, _plantDataUpdating is cleared before this
+						// return.
+						_plantDataUpdating = false;
 						return false;
 					}
 				}
