@@ -300,8 +300,8 @@ namespace DesignLabeling
                 //ensure that frmSearch is shown on top of other windows, give it window state normal
                 frmSearch.WindowState = FormWindowState.Normal;
 
-                // Close, not Hide: closing a modeless form disposes it, and frmSearch is not
-                // recreated here.
+                // Close, not Hide: the form's FormClosing cancels the close, so frmSearch is not
+                // disposed, and it raises PanelClose and saves the settings before hiding.
                 bool success = frmSearch.IssueStartupCommands();
                 if (!success)
                 {
