@@ -98,7 +98,6 @@ namespace DesignLabeling
             {
                 if (value == ((MaterialListItem)SelectedItem).Text)
                 {
-                    int icount = sSearchString.Length;
                     // Keeps the typed prefix of the selected item's text; for example typed "Ca"
                     // with selection "Cable" stays "Ca".
                     sSearchString = value.Substring(0, sSearchString.Length);
