@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Runs the GarvaDor example against the GARVANEX issue service stand-in: starts the stand-in
 # (port from its GarvanexIssueService.exe.config, issues kept in its data/issues.xml), runs the
-# example with its cache in 002_GarvaDor/example/bin/cache, then stops the stand-in.
+# example with its cache in GarvaDor/example/bin/cache, then stops the stand-in.
 set -eu
 cd "$(dirname "$0")/../.."
 export MONO_IOMAP=all LANG=en_US.UTF-8
-dotnet build 002_GarvaDor/example/GarvaDorExample.csproj -nologo -v q
+dotnet build GarvaDor/example/GarvaDorExample.csproj -nologo -v q
 dotnet build stubs/GarvanexIssueService/GarvanexIssueService.csproj -nologo -v q
 service=stubs/GarvanexIssueService/bin/Debug/net48/GarvanexIssueService.exe
 port=$(sed -n 's/.*key="Port" value="\([0-9]*\)".*/\1/p' "$service.config")
@@ -13,4 +13,4 @@ mono "$service" &
 pid=$!
 trap 'kill $pid' EXIT
 sleep 2
-xvfb-run -a mono 002_GarvaDor/example/bin/Debug/net48/GarvaDorExample.exe "http://127.0.0.1:$port" "$PWD/002_GarvaDor/example/bin/cache"
+xvfb-run -a mono GarvaDor/example/bin/Debug/net48/GarvaDorExample.exe "http://127.0.0.1:$port" "$PWD/GarvaDor/example/bin/cache"
