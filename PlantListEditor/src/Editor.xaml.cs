@@ -931,9 +931,10 @@ namespace GarvoLio
                 Cursor = Cursors.Wait;
 
                 Logger.Log.Debug("Window Closing.");
-                // Only a list given to the window (its DataContext) is unlocked and saved, never one
-                // left at the lock prompt. Its whole plant list counts, not what the ListBox
-                // shows, so an empty search result still unlocks and saves. Unlock runs before Save.
+                // Nothing is unlocked or saved before the window was given a list (its DataContext),
+                // so exiting at the lock prompt of the first list leaves that file alone. The whole
+                // plant list counts, not what the ListBox shows, so an empty search result still
+                // unlocks and saves. Unlock runs before Save.
                 if (DataContext != null && Controller.DataSource.Plants.Count > 0)
                 {
                     Logger.Log.Debug("Plants found in the list. Unlock & close.");
