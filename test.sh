@@ -18,7 +18,14 @@ results=$(mktemp -d)
 failed=0
 for area in $(grep -rhoE '^namespace GarvoLio\.Tests\.[A-Za-z]+' tests/GarvoLio.Tests --include=*.cs | awk '{print $2}' | sort -u); do
   echo "== $area"
-  xvfb-run -a mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml" || failed=1
+  # Mono now and then crashes or hangs while it unloads the test domain after the last test; such a run leaves no
+  # results, and the area is run once more.
+  for try in 1 2; do
+    xvfb-run -a timeout 300 mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml"
+    rc=$?
+    [ -s "$results/$area.xml" ] && break
+  done
+  [ $rc -eq 0 ] || failed=1
   [ -s "$results/$area.xml" ] || echo "$area" >> "$results/unfinished"
 done
 python3 - "$results" <<'PY'
