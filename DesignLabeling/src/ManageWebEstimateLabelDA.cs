@@ -169,7 +169,7 @@ namespace DesignLabeling
 						Price = materialSupplier.UnitPrice,
 						Text = materialSupplier.Name,
 						Quantity = 1,
-						LinkSrc = 1
+						LinkSrc = (int)DataSourceLinkType.ManageWeb
 					}; //hard set linksrc to 1=MW - there is no linkProgramID available in the systemvariables table
 		}
 
@@ -182,7 +182,7 @@ namespace DesignLabeling
 					   KitName = kit.Name, 
 					   Text = kit.Name, 
 					   Quantity = 1,
-					   LinkSrc = 1
+					   LinkSrc = (int)DataSourceLinkType.ManageWeb
 				   }; //hard set linksrc to 1=MW - there is no linkProgramID available in the systemvariables table
 		}
 
@@ -196,7 +196,7 @@ namespace DesignLabeling
 						Price = kitItem.UnitPrice,
 						Text = kitItem.Name,
 						Quantity = 1,
-						LinkSrc = 1
+						LinkSrc = (int)DataSourceLinkType.ManageWeb
 					}; //hard set linksrc to 1=MW - there is no linkProgramID available in the systemvariables table			
 		}
 		

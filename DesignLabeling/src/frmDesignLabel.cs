@@ -1395,12 +1395,12 @@ namespace DesignLabeling
                         {
                             // All link fields are emptied and LinkSrc returns to 0, so
                             // RenderLinkDetails shows "No Link".
-                            selected.LinkType = 0;
+                            selected.LinkType = (int)Utility.LinkTypeEnum.None;
                             selected.LinkId = "";
                             selected.LinkName = "";
                             selected.KitId = "";
                             selected.KitName = "";
-                            selected.LinkSrc = 0;
+                            selected.LinkSrc = (int)DataSourceLinkType.None;
                             RenderLinkDetails(selected);
                             clsUtil.SaveMaterialFile();
                             // The host receives the item with its link cleared.
@@ -1858,11 +1858,11 @@ namespace DesignLabeling
                     // DoEstimateLabelKitMaterialSearch reloads that list for this kit.
                     if (lstEstKitLeadItems.SelectedIndex == -1)
                     {
-                        selected.LinkType = 2;
+                        selected.LinkType = (int)Utility.LinkTypeEnum.Kit;
                     }
                     else
                     {
-                        selected.LinkType = 4;
+                        selected.LinkType = (int)Utility.LinkTypeEnum.KitAndMaterial;
                     }
                     OnItemSelected(selected);
                 }
@@ -1892,11 +1892,11 @@ namespace DesignLabeling
                     
                     if (lstEstMaterialKits.SelectedIndex == -1)
                     {
-                        selected.LinkType = 1;
+                        selected.LinkType = (int)Utility.LinkTypeEnum.Material;
                     }
                     else
                     {
-                        selected.LinkType = 3;
+                        selected.LinkType = (int)Utility.LinkTypeEnum.MaterialAndKit;
                     }
                     OnItemSelected(selected);
                 }
@@ -1926,12 +1926,12 @@ namespace DesignLabeling
                 if (kit != null)
                 {
                     leadItem.LinkName = leadItem.Text;
-                    leadItem.LinkType = 4;
+                    leadItem.LinkType = (int)Utility.LinkTypeEnum.KitAndMaterial;
                 }
                 else
                 {
                     leadItem.LinkName = leadItem.Text;
-                    leadItem.LinkType = 1;
+                    leadItem.LinkType = (int)Utility.LinkTypeEnum.Material;
                 }
             }
             // A selected lead item wins over the kit. The kit is sent with LinkType 2 only when no
@@ -1943,7 +1943,7 @@ namespace DesignLabeling
             }
             if (kit != null)
             {
-                kit.LinkType = 2;
+                kit.LinkType = (int)Utility.LinkTypeEnum.Kit;
                 OnItemSelected(kit);
             }
         }
@@ -1962,11 +1962,11 @@ namespace DesignLabeling
             {
                 if (material != null)
                 {
-                    kit.LinkType = 3;
+                    kit.LinkType = (int)Utility.LinkTypeEnum.MaterialAndKit;
                 }
                 else
                 {
-                    kit.LinkType = 2;
+                    kit.LinkType = (int)Utility.LinkTypeEnum.Kit;
                 }
             }
             // A selected kit wins over the material. The material is sent with LinkType 1 only
@@ -1978,7 +1978,7 @@ namespace DesignLabeling
             }
             if (material != null)
             {
-                material.LinkType = 1;
+                material.LinkType = (int)Utility.LinkTypeEnum.Material;
                 OnItemSelected(material);
             }
         }
@@ -1993,7 +1993,7 @@ namespace DesignLabeling
                 MaterialListItem selected = lstEstMaterialMaterials.SelectedItem as MaterialListItem;
                 if (selected != null)
                 {
-                    selected.LinkType = 1;
+                    selected.LinkType = (int)Utility.LinkTypeEnum.Material;
                     OnItemSelected(selected);
                 }
             }
@@ -2017,7 +2017,7 @@ namespace DesignLabeling
                 MaterialListItem selected = lstEstKitKits.SelectedItem as MaterialListItem;
                 if (selected != null)
                 {
-                    selected.LinkType = 2;
+                    selected.LinkType = (int)Utility.LinkTypeEnum.Kit;
                     OnItemSelected(selected);
                 }
             }
