@@ -11,8 +11,11 @@ dotnet build GarvoLio.sln -c Debug -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 dll=tests/GarvoLio.Tests/bin/Debug/net48/GarvoLio.Tests.dll
+# Xvfb resets itself when its last client disconnects, and a program that connects during the reset finds no display
+# (GDI+'s screen calls fail now and then); -noreset keeps it up.
+xvfb=(xvfb-run -a -s "-noreset -screen 0 1280x1024x24")
 if [ $# -gt 0 ]; then
-  exec xvfb-run -a mono "$runner" "$dll" -parallel none "$@"
+  exec "${xvfb[@]}" mono "$runner" "$dll" -parallel none "$@"
 fi
 results=$(mktemp -d)
 failed=0
@@ -21,7 +24,7 @@ for area in $(grep -rhoE '^namespace GarvoLio\.Tests\.[A-Za-z]+' tests/GarvoLio.
   # Mono now and then crashes or hangs while it unloads the test domain after the last test; such a run leaves no
   # results, and the area is run once more.
   for try in 1 2; do
-    xvfb-run -a timeout 300 mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml"
+    "${xvfb[@]}" timeout 300 mono "$runner" "$dll" -parallel none -namespace "$area" -xml "$results/$area.xml"
     rc=$?
     [ -s "$results/$area.xml" ] && break
   done

@@ -13,4 +13,4 @@ mono "$service" &
 pid=$!
 trap 'kill $pid' EXIT
 sleep 2
-xvfb-run -a mono GarvaDor/example/bin/Debug/net48/GarvaDorExample.exe "http://127.0.0.1:$port" "$PWD/GarvaDor/example/bin/cache"
+xvfb-run -a -s "-noreset -screen 0 1280x1024x24" mono GarvaDor/example/bin/Debug/net48/GarvaDorExample.exe "http://127.0.0.1:$port" "$PWD/GarvaDor/example/bin/cache"
