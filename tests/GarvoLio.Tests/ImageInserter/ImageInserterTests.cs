@@ -209,9 +209,11 @@ namespace GarvoLio.Tests.ImageInserter
                 WindowsFormsSynchronizationContext.AutoInstall = false;
                 int next = 0;
                 DateTime deadline = DateTime.Now.AddSeconds(40);
+                var seen = new HashSet<Form>();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
+                    seen.UnionWith(Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired));
                     Form form = Application.OpenForms.OfType<Plugin.frmImages>().FirstOrDefault(f => !f.InvokeRequired);
                     if (next < steps.Length && form != null && form.Visible && steps[next](form))
                         next++;
@@ -233,6 +235,10 @@ namespace GarvoLio.Tests.ImageInserter
                     error = ex;
                 }
                 timer.Stop();
+                // The plug-in leaves its closed dialogs to the finalizer, and Mono's GDI+ can crash finalizing them
+                // while the test domain unloads; they are disposed here, on their own thread.
+                foreach (Form form in seen)
+                    form.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
