@@ -299,7 +299,7 @@ namespace DesignLabeling
 
                 _LilyUrl = GetRegValueSS(KEY_LILYURL);
                 _LilyUid = GetRegValueSS(KEY_LILYUID);
-                _LilyPwd = GetRegValueSS(KEY_LILYPWD);
+                _LilyPwd = Panels.Utility.UnprotectPassword(GetRegValueSS(KEY_LILYPWD));
 
                 // These two come from the local machine hive and are read only; missing keys give
                 // "".
@@ -330,7 +330,7 @@ namespace DesignLabeling
 
             SetRegValueSS(KEY_LILYURL, _LilyUrl);
             SetRegValueSS(KEY_LILYUID, _LilyUid);
-            SetRegValueSS(KEY_LILYPWD, _LilyPwd);
+            SetRegValueSS(KEY_LILYPWD, Panels.Utility.ProtectPassword(_LilyPwd));
 
             SetRegValueSS(KEY_LASTLABELTYPE, _LabelType.ToString());
         }

@@ -1,6 +1,8 @@
 namespace Panels {
     using System;
     using System.Data.SqlClient;
+    using System.Security.Cryptography;
+    using System.Text;
     using Microsoft.Win32;
 
     /// <summary>
@@ -77,6 +79,29 @@ namespace Panels {
         internal static PasswordType GetPasswordType() {
             using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(REG_PATH)) {
                 return rk == null ? PasswordType.Default : (PasswordType)Convert.ToInt32(rk.GetValue(KEY_PASSWORDTYPE, (int)PasswordType.Default), cc);
+            }
+        }
+
+        /// <summary>
+        /// A password in the form the labeling panels store it in the registry: encrypted for the current
+        /// user (DPAPI), in base 64.
+        /// </summary>
+        public static string ProtectPassword(string password) {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// The password from its stored form; a value stored in plain text by an earlier version is read as it is.
+        /// </summary>
+        public static string UnprotectPassword(string stored) {
+            try {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException) {
+                return stored;
+            }
+            catch (CryptographicException) {
+                return stored;
             }
         }
 

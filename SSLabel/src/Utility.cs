@@ -253,7 +253,7 @@ namespace SSLabel
 				_CategoryType	    = GetRegIntegerSS(KEY_CATTYPE, 0);
 				_LilyUrl			= GetRegValueSS(KEY_LILYURL);
 				_LilyUid			= GetRegValueSS(KEY_LILYUID);
-				_LilyPwd			= GetRegValueSS(KEY_LILYPWD);
+				_LilyPwd			= Panels.Utility.UnprotectPassword(GetRegValueSS(KEY_LILYPWD));
 
 				_ActionUUID			= GetRegValueSS(KEY_ACTIONUUID);
 				_MyPlantsLoc        = GetRegIntegerSS(KEY_MYPLANTSLOC);
@@ -297,7 +297,7 @@ namespace SSLabel
 			SetRegIntegerSS(KEY_CATTYPE, _CategoryType);
 			SetRegValueSS(KEY_LILYURL,_LilyUrl);
 			SetRegValueSS(KEY_LILYUID,_LilyUid);
-			SetRegValueSS(KEY_LILYPWD,_LilyPwd);
+			SetRegValueSS(KEY_LILYPWD,Panels.Utility.ProtectPassword(_LilyPwd));
 
 			_resultColumns.Save();
 

@@ -267,7 +267,12 @@ namespace GarvoLio.Tests.DesignLabeling
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal(DataSourceLinkType.ManageWeb, d.Panel.clsUtil.LinkType);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PanelDriver.Key))
+                {
                     Assert.Equal(1, key.GetValue("LinkType"));
+                    // The password is stored encrypted and read back as typed.
+                    Assert.DoesNotContain("demo", (string)key.GetValue("LilyPWD"));
+                }
+                Assert.Equal("demo", new global::DesignLabeling.Utility(false).LilyPwd);
 
                 WhenShown("frmLabelSettings", f =>
                 {

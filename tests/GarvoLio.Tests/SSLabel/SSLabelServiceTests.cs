@@ -9,6 +9,7 @@ using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using SSLabel;
 using Xunit;
 using static GarvoLio.Tests.SSLabel.SSLabelDriver;
@@ -115,6 +116,10 @@ namespace GarvoLio.Tests.SSLabel
                 Get<ToolStripButton>(d.Panel, "tsbtnSettings").PerformClick();
                 Assert.Equal(new object[] { "Manage Website", "Online Plant Database", "Manage Website Favorites" },
                     Get<IconCombo>(d.Panel, "cboSearchType").Items.Cast<object>());
+                // The password is stored encrypted and read back as typed.
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\GarvoLio\Design\SoftscapeLabeling"))
+                    Assert.DoesNotContain("demo", (string)key.GetValue("LilyPWD"));
+                Assert.Equal("demo", new global::SSLabel.Utility().LilyPwd);
 
                 d.Search("");
                 Assert.Equal("5 Plants Found in your Manage Website plant list", Caption);
