@@ -73,39 +73,45 @@ namespace PlantPictureFactory
             if (this.bdrContent.Child != null)
             {
                 hPrinter = DriverInit(PDFPRINTER);
-                CDISetDefaultPrinter(hPrinter);
-                SetPaperSize(hPrinter, 1);
-                SetResolution(hPrinter, 200);
-                SetJPEGCompression(hPrinter, 1);
-                SetJPegLevel(hPrinter, 7);
-                SetOrientation(hPrinter, 2);
-                SetDefaultFileName(hPrinter, @"C:\Users\sampleuser\Desktop\test.pdf");
-                SetFileNameOptions(hPrinter, 3);
-                SetHorizontalMargin(hPrinter, 0);
-                SetVerticalMargin(hPrinter, 0);
-                SetDefaultConfig(hPrinter);
-                EnablePrinter(hPrinter, this.PDFLICENSEE, this.PDFACTIVATIONCODE);
-
-                LocalPrintServer s = new LocalPrintServer();
-                PrintQueue q = s.DefaultPrintQueue;
-                XpsDocumentWriter w = PrintQueue.CreateXpsDocumentWriter(q);
-                FixedDocument doc = new FixedDocument();
-                this.bdrContent.Child = null;
-                foreach (Canvas c in _data)
+                try
                 {
-                    FixedPage fp = new FixedPage();
-                    fp.Children.Add(c);
-                    PageContent content = new PageContent();
-                    ((IAddChild)content).AddChild(fp);
-                    doc.Pages.Add(content);
+                    CDISetDefaultPrinter(hPrinter);
+                    SetPaperSize(hPrinter, 1);
+                    SetResolution(hPrinter, 200);
+                    SetJPEGCompression(hPrinter, 1);
+                    SetJPegLevel(hPrinter, 7);
+                    SetOrientation(hPrinter, 2);
+                    SetDefaultFileName(hPrinter, System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "test.pdf"));
+                    SetFileNameOptions(hPrinter, 3);
+                    SetHorizontalMargin(hPrinter, 0);
+                    SetVerticalMargin(hPrinter, 0);
+                    SetDefaultConfig(hPrinter);
+                    EnablePrinter(hPrinter, this.PDFLICENSEE, this.PDFACTIVATIONCODE);
+
+                    LocalPrintServer s = new LocalPrintServer();
+                    PrintQueue q = s.DefaultPrintQueue;
+                    XpsDocumentWriter w = PrintQueue.CreateXpsDocumentWriter(q);
+                    FixedDocument doc = new FixedDocument();
+                    this.bdrContent.Child = null;
+                    foreach (Canvas c in _data)
+                    {
+                        FixedPage fp = new FixedPage();
+                        fp.Children.Add(c);
+                        PageContent content = new PageContent();
+                        ((IAddChild)content).AddChild(fp);
+                        doc.Pages.Add(content);
+                    }
+                    w.Write(doc);
+                    // Hand the pages back to the preview, so it can show them again and print them once more.
+                    foreach (PageContent pc in doc.Pages)
+                        pc.Child.Children.Clear();
+                    this.bdrContent.Child = _data[index];
                 }
-                w.Write(doc);
-                // Hand the pages back to the preview, so it can show them again and print them once more.
-                foreach (PageContent pc in doc.Pages)
-                    pc.Child.Children.Clear();
-                this.bdrContent.Child = _data[index];
-                RestoreDefaultPrinter(hPrinter);
-                DriverEnd(hPrinter);
+                finally
+                {
+                    RestoreDefaultPrinter(hPrinter);
+                    DriverEnd(hPrinter);
+                }
             }
         }
 
